@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TalteRia
+{
+    public static partial class E04
+    {
+        /// <summary>
+        /// Binds the least-squares solver that takes an extra Hessian callback pair (lsqhes/lsqhsh)
+        /// on top of the function and monitor pairs. That makes six delegates in total, and every
+        /// one of them must stay alive for the whole call. fjac and v are flat row-major blocks
+        /// described by ldfjac and ldv.
+        /// </summary>
+        [DllImport("DTW3A02DA.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "E04HEFT")]
+        private static extern void E04HEFT(ref Int32 sorder, ref Int32 m, ref Int32 n, [In, Out] E04HE_LSQFUN lsqfun, [In, Out] E04HE_LSQFNH lsqfnh, [In, Out] E04HE_LSQHES lsqhes, [In, Out] E04HE_LSQHSH lsqhsh, [In, Out] E04HE_LSQMON lsqmon, [In, Out] E04HE_LSQMNH lsqmnh, ref Int32 iprint, ref Int32 maxcal, ref double eta, ref double xtol, ref double stepmx, [In, Out, MarshalAs(UnmanagedType.LPArray)] double[] x, out double fsumsq, [Out, MarshalAs(UnmanagedType.LPArray)] double[] fvec, [Out, MarshalAs(UnmanagedType.LPArray, SizeConst = 2)] double[,] fjac, ref Int32 ldfjac, [Out, MarshalAs(UnmanagedType.LPArray)] double[] s, [Out, MarshalAs(UnmanagedType.LPArray, SizeConst = 2)] double[,] v, ref Int32 ldv, out Int32 niter, out Int32 nf, [In, Out, MarshalAs(UnmanagedType.LPArray)] Int32[] iw, ref Int32 liw, [In, Out, MarshalAs(UnmanagedType.LPArray)] double[] w, ref Int32 lw, [In, Out, MarshalAs(UnmanagedType.LPArray)] Int32[] iuser, [In, Out, MarshalAs(UnmanagedType.LPArray)] double[] ruser, byte[] errbuf, Int32 errbuf_len, ref Int32 ifail);
+    }
+}
