@@ -54,7 +54,7 @@ namespace TalteRia
 		int i_dnstring = dnstring.Length;
 		E04VMFT(
 		    Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT,
-		    MelraFen.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
+		    ZentaraUtils.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
 		    i_dnstring,
 		    ref ivalue,
 		    cw,
@@ -129,7 +129,7 @@ namespace TalteRia
 		int i_dnstring = dnstring.Length;
 		E04VNFT(
 		    Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT,
-		    MelraFen.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
+		    ZentaraUtils.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
 		    i_dnstring,
 		    ref rvalue,
 		    cw,
@@ -340,7 +340,7 @@ namespace TalteRia
 		int ifail = 1;
 		int i_dnstring = dnstring.Length;
 		E04WFFT(Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, 
-		     MelraFen.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
+		     ZentaraUtils.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
 		     i_dnstring,
 		     iw,
 		     rw,
@@ -413,7 +413,7 @@ namespace TalteRia
 		int ifail = 1;
 		int i_dnstring = dnstring.Length;
 		E04WGFT(Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT,
-		     MelraFen.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
+		     ZentaraUtils.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
 		     i_dnstring,
 		     ref ivalue,
 		     iw,
@@ -490,7 +490,7 @@ namespace TalteRia
 		int ifail = 1;
 		int i_dnstring = dnstring.Length;
 		E04WHFT(Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT,
-		     MelraFen.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
+		     ZentaraUtils.GetByteArrayFromString(dnstring, dnstring.Length, new byte[dnstring.Length]),
 		     i_dnstring,
 		     ref rvalue,
 		     iw,

@@ -113,10 +113,10 @@ public static partial class E04
 				// are accepted like "B", "C" and "W".
 				start =  start.Substring(0,1).ToUpper();
 			}
-			start_byteArray = MelraFen.GetByteArrayFromString(start, 1, start_byteArray);
+			start_byteArray = ZentaraUtils.GetByteArrayFromString(start, 1, start_byteArray);
 			// The problem name is cut or padded to exactly 8 bytes to fit the fixed-width
 			// character argument.
-			prob_byteArray = MelraFen.GetByteArrayFromString(prob, 8, prob_byteArray);
+			prob_byteArray = ZentaraUtils.GetByteArrayFromString(prob, 8, prob_byteArray);
 			lencu = 1; 
 			leniu = 1; 
 			lenru = 1; 
@@ -125,7 +125,7 @@ public static partial class E04
 			lencw = options.cw.Length/8; 
 			leniw = options.iw.Length; 
 			lenrw = options.rw.Length; 
-			names_byteArray = MelraFen.GetByteArrayFromStringArray(names, nname, 8, names_byteArray);
+			names_byteArray = ZentaraUtils.GetByteArrayFromStringArray(names, nname, 8, names_byteArray);
 			// The native side calls this helper, which turns raw pointers into managed arrays
 			// before calling the user's qphx.
 			qphxh_temp = new E04.E04NQ_QPHXH(qphxh_e04nq_helper_delegate_method);
@@ -396,7 +396,7 @@ public static partial class E04
 			}
 
 		}
-		catch(SelteRia ex)
+		catch(ZentaraException ex)
 		{
 			// Wrapper-raised errors keep their own error number as ifail; any other exception is
 			// reported as -9000.
@@ -491,7 +491,7 @@ public static partial class E04
 			// The native routine receives its own name as a fixed 6-character field.
 			routine_name_byteArray = new byte[6 ];
 			routine_name_element_len = 6; 
-			routine_name_byteArray = MelraFen.GetByteArrayFromString(function, 6, routine_name_byteArray);
+			routine_name_byteArray = ZentaraUtils.GetByteArrayFromString(function, 6, routine_name_byteArray);
 			// The leading dimension handed to native code is m, so a must have at least m rows.
 			temp_lda = m;
 			// An empty a with n = 1 skips the shape checks. The copy loops below are also guarded
@@ -502,19 +502,19 @@ public static partial class E04
 			{
 				if(a.GetLength(0) < temp_lda)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the first dimension is less than the required value ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the first dimension is less than the required value ", -4000);
 				};
 				if(a.GetLength(1) < n)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the second dimension is less than the required value ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is less than the required value ", -4000);
 				};
 				if(temp_lda < 0)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the first dimension is negative  ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the first dimension is negative  ", -4000);
 				};
 				if (n < 0)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the second dimension is negative  ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is negative  ", -4000);
 				};
 			};
 			// The native routine expects column-major storage, so a is transposed into a_temp of
@@ -606,19 +606,19 @@ public static partial class E04
 			{
 				if(a.GetLength(0) < temp_lda)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the first dimension is less than the required value ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the first dimension is less than the required value ", -4000);
 				};
 				if(a.GetLength(1) < n)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the second dimension is less than the required value ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is less than the required value ", -4000);
 				};
 				if(temp_lda < 0)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the first dimension is negative  ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the first dimension is negative  ", -4000);
 				};
 				if (n < 0)
 				{
-					throw new SelteRia("Invalid dimension for array a : Supplied value for the second dimension is negative  ", -4000);
+					throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is negative  ", -4000);
 				};
 			};
 			// Transposing back copies the native results into the caller's row-major array a.
@@ -633,7 +633,7 @@ public static partial class E04
 				}
 			}
 		}
-		catch(SelteRia ex)
+		catch(ZentaraException ex)
 		{
 			// Any error raised by the wrapper keeps its own number; every other exception becomes
 			// -9000.

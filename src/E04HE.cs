@@ -32,7 +32,7 @@ namespace TalteRia
 
               
                 Int32[] iter = new Int32[1];
-                Int32[] nqfevl = new Int32[1];
+                double[] nqfevl = new double[1];
 
                 // Dynamic array checks
             Int32 _pdn = 1;

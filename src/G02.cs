@@ -9,45 +9,8 @@ namespace TalteRia
     {
         #region Imports
 
-        /// <summary>
-        /// Every entry point in this class loads the same native library with the StdCall
-        /// convention. A mismatch in convention or argument order corrupts the stack rather than
-        /// raising a clear error, so each signature must match the native export exactly. Each text
-        /// argument is passed as a byte array followed by an int holding its length. The trailing
-        /// errbuf and errbuf_len pair gives the native side a caller-owned buffer for its message
-        /// text. The errbuf length is passed separately because the native side cannot learn an
-        /// array's size from the pointer alone. Here g is [In, Out], so the native routine may
-        /// overwrite the caller's input matrix.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02AAFT(ref int sorder, [In, Out] double[,] g, ref int ldg, ref int n, ref double errtol, ref int maxits, ref int maxit, [Out] double[,] x, ref int ldx, out int iter, out int feval, out double nrmgrd,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// This has the same shape as G02AAFT, plus an opt text argument and a w array marked [In,
-        /// Out]. The contents of w may therefore be changed by the call. Callers that reuse w
-        /// across calls must re-initialise it first.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02ABFT(ref int sorder, [In, Out] double[,] g, ref int ldg, ref int n, byte[] opt, int opt_len, ref double alpha, [In, Out] double[] w, ref double errtol, ref int maxits, ref int maxit, [Out] double[,] x, ref int ldx, out int iter, out int feval, out double nrmgrd,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// Unlike G02AAFT and G02ABFT, this takes an extra int k and has no maxits argument. The
-        /// result norm comes back in nrmpgd rather than nrmgrd. Keep these differences in mind when
-        /// sharing calling code between the three.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02AEFT(ref int sorder, [In, Out] double[,] g, ref int ldg, ref int n, ref int k, ref double errtol, ref int maxit, [Out] double[,] x, ref int ldx, out int iter, out int feval, out double nrmpgd,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// The marshaller does not size any [Out] array such as xbar, std, ssp or r. The caller
-        /// must allocate each one at the size the native routine expects before the call, because
-        /// the routine writes through the pointer it receives.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BAFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [Out] double[] xbar, [Out] double[] std, [Out] double[,] ssp, ref int ldssp, [Out] double[,] r, ref int ldr,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
         /// <summary>
@@ -105,26 +68,7 @@ namespace TalteRia
         private static extern void G02BHFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [In, Out] int[] miss, [In, Out] double[] xmiss, ref int mistyp, ref int nvars, [In] int[] kvar, [Out] double[] xbar, [Out] double[] std, [Out] double[,] ssp, ref int ldssp, [Out] double[,] r, ref int ldr, out int ncases,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// This has the same argument order as G02BHFT, but without mistyp, with input-only miss
-        /// and xmiss, and with an extra cnt output.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BJFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [In] int[] miss, [In] double[] xmiss, ref int nvars, [In] int[] kvar, [Out] double[] xbar, [Out] double[] std, [Out] double[,] ssp, ref int ldssp, [Out] double[,] r, ref int ldr, out int ncases, [Out] double[,] cnt, ref int ldcnt,  byte[] errbuf, int errbuf_len, ref int ifail);
 
-
-        /// <summary>
-        /// This is the z-suffixed counterpart of G02BGFT, with the same nvars and kvar pairing.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BKFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, ref int nvars, [In] int[] kvar, [Out] double[] xbar, [Out] double[] std, [Out] double[,] sspz, ref int ldsspz, [Out] double[,] rz, ref int ldrz,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// This is the z-suffixed counterpart of G02BHFT, and miss and xmiss are again [In, Out].
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BLFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [In, Out] int[] miss, [In, Out] double[] xmiss, ref int mistyp, ref int nvars, [In] int[] kvar, [Out] double[] xbar, [Out] double[] std, [Out] double[,] sspz, ref int ldsspz, [Out] double[,] rz, ref int ldrz, out int ncases,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
         /// <summary>
@@ -158,127 +102,21 @@ namespace TalteRia
         private static extern void G02BQFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, ref int itype, [Out] double[,] rr, ref int ldrr, [Out] int[] kworka, [Out] int[] kworkb, [Out] double[] work1, [Out] double[] work2,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// Here x is input-only, but miss and xmiss are still [In, Out].
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BRFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [In, Out] int[] miss, [In, Out] double[] xmiss, ref int itype, [Out] double[,] rr, ref int ldrr, out int ncases, [Out] int[] incase, [Out] int[] kworka, [Out] int[] kworkb, [Out] int[] kworkc, [Out] double[] work1, [Out] double[] work2,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// This needs four int scratch arrays, kworka through kworkd, one more than G02BRFT. It
-        /// also has a cnt output with its own ldcnt.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BSFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [In] int[] miss, [In] double[] xmiss, ref int itype, [Out] double[,] rr, ref int ldrr, out int ncases, [Out] double[,] cnt, ref int ldcnt, [Out] int[] kworka, [Out] int[] kworkb, [Out] int[] kworkc, [Out] int[] kworkd, [Out] double[] work1, [Out] double[] work2,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// This is the only routine in this block with no sorder argument. xbar and c are [In,
-        /// Out], so their contents on entry are passed in and updated in place by the call. Callers
-        /// must keep them between calls rather than reallocate them.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BTFT(byte[] mean, int mean_len, ref int m, ref double wt, [In] double[] x, ref int incx, ref double sw, [In, Out] double[] xbar, [In, Out] double[] c,  byte[] errbuf, int errbuf_len, ref int ifail);
-           
-
-        /// <summary>
-        /// Two text arguments, mean and weight, each carry their own length. sw is out-only, so any
-        /// value it held before the call is ignored.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BUFT(ref int sorder, byte[] mean, int mean_len, byte[] weight, int weight_len, ref int n, ref int m, [In] double[,] x, ref int ldx, [In] double[] wt, out double sw, [Out] double[] wmean, [Out] double[] c,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// r is both input and output. The routine transforms the caller's array in place.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BWFT(ref int m, [In, Out] double[] r,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// The r output has no ld argument, unlike v, which has ldv. Its required size is therefore
-        /// fixed by the native routine rather than set by the caller.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BXFT(ref int sorder, byte[] weight, int weight_len, ref int n, ref int m, [In] double[,] x, ref int ldx, [In] double[] wt, [Out] double[] xbar, [Out] double[] std, [Out] double[,] v, ref int ldv, [Out] double[,] r,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// isz is input-only. wk is scratch space that the caller must allocate.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02BYFT(ref int sorder, ref int m, ref int ny, ref int nx, [In] int[] isz, [In] double[,] r, ref int ldr, [Out] double[,] p, ref int ldp, [Out] double[] wk,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// This takes no sorder and no matrices, only the vectors x and y of length n and a result
-        /// array that the caller allocates.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CAFT(ref int n, [In] double[] x, [In] double[] y, [Out] double[] result,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CBFT(ref int n, [In] double[] x, [In] double[] y, [Out] double[] result,  byte[] errbuf, int errbuf_len, ref int ifail);
 
-
-        /// <summary>
-        /// xmiss and ymiss are single values passed by reference here, not the per-column arrays
-        /// used by the G02B routines.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CCFT(ref int n, [In] double[] x, [In] double[] y, ref double xmiss, ref double ymiss, [Out] double[] result,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CDFT(ref int n, [In] double[] x, [In] double[] y, ref double xmiss, ref double ymiss, [Out] double[] result,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// korder selects entries from the input statistics. The results go to separate xbar2,
-        /// std2, ssp2 and r2 arrays, and the inputs are not modified.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CEFT(ref int sorder, ref int n, [In] double[] xbar, [In] double[] std, [In] double[,] ssp, ref int ldssp, [In] double[,] r, ref int ldr, ref int m, [In] int[] korder, [Out] double[] xbar2, [Out] double[] std2, [Out] double[,] ssp2, ref int ldssp2, [Out] double[,] r2, ref int ldr2,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// Unlike G02CEFT, this rewrites xbar, std, ssp and r in place, because all four are [In,
-        /// Out]. kwork is caller-allocated scratch space.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CFFT(ref int sorder, ref int n, [In] int[] korder, [In, Out] double[] xbar, [In, Out] double[] std, [In, Out] double[,] ssp, ref int ldssp, [In, Out] double[,] r, ref int ldr, [Out] int[] kwork,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// wkz is a one-dimensional array but still has its own ldwkz argument, so the caller's
-        /// allocation must agree with that value.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CGFT(ref int sorder, ref int iemode, ref int n, ref int k1, ref int k, [In] double[] xbar, [In] double[,] ssp, ref int ldssp, [In] double[,] r, ref int ldr, [Out] double[] result, [Out] double[,] coef, ref int ldcoef, [Out] double[] con, [Out] double[,] rinv, ref int ldrinv, [Out] double[,] c, ref int ldc, [Out] double[] wkz, ref int ldwkz,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02CHFT(ref int sorder, ref int iemode, ref int n, ref int k1, ref int k, [In] double[,] sspz, ref int ldsspz, [In] double[,] rz, ref int ldrz, [Out] double[] result, [Out] double[,] coef, ref int ldcoef, [Out] double[,] rznv, ref int ldrznv, [Out] double[,] cz, ref int ldcz, [Out] double[] wkz, ref int ldwkz,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// The native side reports a boolean as an int, returned through svd_boolean_int. It is
-        /// read as an int here because marshalling it as a C# bool would assume a different size
-        /// and encoding. q, p and wk are all outputs that the caller allocates.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02DAFT(ref int sorder, byte[] mean, int mean_len, byte[] weight, int weight_len, ref int n, [In] double[,] x, ref int ldx, ref int m, [In] int[] isx, ref int ip, [In] double[] y, [In] double[] wt, out double rss, out int idf, [Out] double[] b, [Out] double[] se, [Out] double[] cov, [Out] double[] res, [Out] double[] h, [Out] double[,] q, ref int ldq, out int svd_boolean_int, out int irank, [Out] double[] p, ref double tol, [Out] double[] wk,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// q and rss are [In, Out] and ref, so each call updates the running state left by the
-        /// previous one. The caller must pass the same q and rss back in for successive updates.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02DCFT(ref int sorder, byte[] update, int update_len, byte[] mean, int mean_len, byte[] weight, int weight_len, ref int m, [In] int[] isx, [In, Out] double[,] q, ref int ldq, ref int ip, [In] double[] x, ref int ix, ref double y, ref double wt, ref double rss, [Out] double[] wk,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
         /// <summary>
@@ -360,20 +198,6 @@ namespace TalteRia
         private static extern void G02GAFT(ref int sorder, PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, byte[] link, int link_len, byte[] mean, int mean_len, byte[] offset, int offset_len, byte[] weight, int weight_len, ref int n, [In] double[,] x, ref int ldx, ref int m, [In] int[] isx, ref int ip, [In] double[] y, [In] double[] wt, ref double s, ref double a, out double rss, out int idf, [Out] double[] b, out int irank, [Out] double[] se, [Out] double[] cov, [In, Out] double[,] v, ref int ldv, ref double tol, ref int maxit, ref int iprint, ref int nout, ref double eps, [Out] double[] wk,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
-        /// <summary>
-        /// This matches G02GAFT except for the extra t input array and a dev output in place of
-        /// rss.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02GBFT(ref int sorder, PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, byte[] link, int link_len, byte[] mean, int mean_len, byte[] offset, int offset_len, byte[] weight, int weight_len, ref int n, [In] double[,] x, ref int ldx, ref int m, [In] int[] isx, ref int ip, [In] double[] y, [In] double[] t, [In] double[] wt, out double dev, out int idf, [Out] double[] b, out int irank, [Out] double[] se, [Out] double[] cov, [In, Out] double[,] v, ref int ldv, ref double tol, ref int maxit, ref int iprint, ref int nout, ref double eps, [Out] double[] wk,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// This has no s argument, unlike G02GAFT and G02GDFT. A caller that passes arguments by
-        /// position must not shift them.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02GCFT(ref int sorder, PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, byte[] link, int link_len, byte[] mean, int mean_len, byte[] offset, int offset_len, byte[] weight, int weight_len, ref int n, [In] double[,] x, ref int ldx, ref int m, [In] int[] isx, ref int ip, [In] double[] y, [In] double[] wt, ref double a, out double dev, out int idf, [Out] double[] b, out int irank, [Out] double[] se, [Out] double[] cov, [In, Out] double[,] v, ref int ldv, ref double tol, ref int maxit, ref int iprint, ref int nout, ref double eps, [Out] double[] wk,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
         /// <summary>
@@ -450,34 +274,7 @@ namespace TalteRia
         private static extern void G02HLFT(ref int sorder, PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, G02HL_UCV ucv, G02HL_UCVH ucvh, ref int indm, ref int n, ref int m, [In] double[,] x, ref int ldx, [Out] double[] cov, [In, Out] double[] a, [Out] double[] wt, [In, Out] double[] theta, ref double bl, ref double bd, ref int maxit, ref int nitmon, ref int nadv, ref double tol, out int nit, [Out] double[] wk, [In, Out] int[] iuser, [In, Out] double[] ruser,  byte[] errbuf, int errbuf_len, ref int ifail); 
 
 
-        /// <summary>
-        /// The argument list is identical to G02HLFT, but the callback types are G02HM_UCV and
-        /// G02HM_UCVH.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02HMFT(ref int sorder, PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, G02HM_UCV ucv, G02HM_UCVH ucvh, ref int indm, ref int n, ref int m, [In] double[,] x, ref int ldx, [Out] double[] cov, [In, Out] double[] a, [Out] double[] wt, [In, Out] double[] theta, ref double bl, ref double bd, ref int maxit, ref int nitmon, ref int nadv, ref double tol, out int nit, [Out] double[] wk, [In, Out] int[] iuser, [In, Out] double[] ruser,  byte[] errbuf, int errbuf_len, ref int ifail);
 
-
-        /// <summary>
-        /// The print delegates come before sorder here, not after it as in most routines in this
-        /// class. The data matrix is dat, with its ld value lddat passed before it. gamma is read
-        /// and then updated, and warn is an out flag.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02JAFT(PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, ref int sorder, ref int n, ref int ncol, ref int lddat, [In] double[,] dat, [In] int[] levels, ref int yvid, ref int cwid, ref int nfv, [In] int[] fvid, ref int fint, ref int nrv, [In] int[] rvid, ref int nvpr, [In] int[] vpr, ref int rint, ref int svid, [In, Out] double[] gamma, out int nff, out int nrf, out int df, out double reml, ref int lb, [Out] double[] b, [Out] double[] se, ref int maxit, ref double tol, out int warn,  byte[] errbuf, int errbuf_len, ref int ifail);
-
-
-        /// <summary>
-        /// This has the same argument list as G02JAFT, with ml returned in place of reml.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02JBFT(PrintManager.MessageLogger print_rec, PrintManager.PRINT_RECH print_rech, ref int sorder, ref int n, ref int ncol, ref int lddat, [In] double[,] dat, [In] int[] levels, ref int yvid, ref int cwid, ref int nfv, [In] int[] fvid, ref int fint, ref int nrv, [In] int[] rvid, ref int nvpr, [In] int[] vpr, ref int rint, ref int svid, [In, Out] double[] gamma, out int nff, out int nrf, out int df, out double ml, ref int lb, [Out] double[] b, [Out] double[] se, ref int maxit, ref double tol, out int warn,  byte[] errbuf, int errbuf_len, ref int ifail); 
-
-        /// <summary>
-        /// tau and h are passed by reference as scalars, and nep is an out value.
-        /// </summary>
-        [DllImport("DTW3a02da.dll", CallingConvention = CallingConvention.StdCall)]
-        private static extern void G02KAFT(ref int sorder, ref int n, ref int m, [In] double[,] x, ref int ldx, [In] int[] isx, ref int ip, ref double tau, [In] double[] y, ref double h, ref int opt, ref int niter, ref double tol, out double nep, ref int orig, [Out] double[] b, [Out] double[] vif, [Out] double[] res, out double rss, out int df, ref int optloo, [Out] double[] perr,  byte[] errbuf, int errbuf_len, ref int ifail);
 
 
         /// <summary>

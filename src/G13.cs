@@ -12,7 +12,7 @@ namespace TalteRia
 	/// <summary>
 	///	G13 Chapter marshalled methods
 	/// </summary>
-	public static class G13
+	public static partial class G13
 	{
 
 		#region method g13aa

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 namespace TalteRia
 {
-public static class G02
+public static partial class G02
 {
 /// <summary>
 /// Declares the native entry point. The caller's row-major x is copied into a transposed buffer,

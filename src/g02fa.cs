@@ -3,7 +3,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using TalteRia;
-using PrintManager = TalteRia.Methods;
+using PrintManager = TalteRia.PrintManager;
 namespace TalteRia
 {
     public static partial class G02

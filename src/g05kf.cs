@@ -37,20 +37,6 @@ namespace TalteRia
     [DllImport("DTW3A02DA.dll")]
         private static extern void G05KFFT(ref int genid, ref int subid, [In]int[] seed, ref int lseed, [Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
         [DllImport("DTW3A02DA.dll")]
-        private static extern void G05KGFT(ref int genid, ref int subid, [Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05KHFT(ref int n, ref int k, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05KJFT(ref int n, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05KKFT(ref int n, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05NCFT([In, Out]int[] indx, ref int n, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05NDFT([In]int[] ipop, ref int n, [Out]int[] isampl, ref int m, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05PDFT(Byte[] dist, int dist_len, ref int num, ref int ip, ref int iq, [In]double[] theta, ref double gamma, ref int df, [Out]double[] ht, [Out]double[] et, ref int fcall_boolean_int, [In, Out]double[] r, ref int lr, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
         private static extern void G05PEFT(Byte[] dist, int dist_len, ref int num, ref int ip, ref int iq, [In]double[] theta, ref double gamma, ref int df, [Out]double[] ht, [Out]double[] et, ref int fcall_boolean_int, [In, Out]double[] r, ref int lr, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
         [DllImport("DTW3A02DA.dll")]
         private static extern void G05PFFT(Byte[] dist, int dist_len, ref int num, ref int ip, ref int iq, [In]double[] theta, ref double gamma, ref int df, [Out]double[] ht, [Out]double[] et, ref int fcall_boolean_int, [In, Out]double[] r, ref int lr, [In, Out]int[] state, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
@@ -70,34 +56,6 @@ namespace TalteRia
         private static extern void G05PZFT(ref int sorder, ref int mode, ref int nrow, ref int ncol, [In]int[] totr, [In]int[] totc, [In, Out]double[] r, ref int lr, [In, Out]int[] state, [Out]int[,] x, ref int ldx, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
         [DllImport("DTW3A02DA.dll")]
         private static extern void G05RCFT(ref int mode, ref int n, ref int df, ref int m, [In]double[,] c, ref int ldc, [In, Out]double[] r, ref int lr, [In, Out]int[] state, [Out]double[,] x, ref int ldx, ref int tdx, ref int lstate, ref int sorder, Byte[] uplo, int uplo_len, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05RDFT(ref int mode, ref int n, ref int m, [In]double[,] c, ref int ldc, [In, Out]double[] r, ref int lr, [In, Out]int[] state, [Out]double[,] x, ref int ldx, ref int tdx, ref int lstate, ref int sorder, Byte[] uplo, int uplo_len, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05RYFT(ref int mode, ref int n, ref int df, ref int m, [In]double[] xmu, [In]double[,] c, ref int ldc, [In, Out]double[] r, ref int lr, [In, Out]int[] state, [Out]double[,] x, ref int ldx, ref int tdx, ref int lstate, ref int sorder, Byte[] uplo, int uplo_len, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05RZFT(ref int mode, ref int n, ref int m, [In]double[] xmu, [In]double[,] c, ref int ldc, [In, Out]double[] r, ref int lr, [In, Out]int[] state, [Out]double[,] x, ref int ldx, ref int tdx, ref int lstate, ref int sorder, Byte[] uplo, int uplo_len, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SAFT(ref int n, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SBFT(ref int n, ref double a, ref double b, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SCFT(ref int n, ref double xmed, ref double semiqr, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SDFT(ref int n, ref int df, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SEFT(ref int n, ref int m, [In]double[] a, [In, Out]int[] state, [Out]double[,] x, ref int ldx, ref int tdx, ref int lstate, ref int sorder, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SFFT(ref int n, ref double a, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SGFT(ref int n, ref int nmix, [In]double[] a, [In]double[] wgt, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SHFT(ref int n, ref int df1, ref int df2, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SJFT(ref int n, ref double a, ref double b, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SKFT(ref int n, ref double xmu, ref double @var, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
-        [DllImport("DTW3A02DA.dll")]
-        private static extern void G05SLFT(ref int n, ref double a, ref double b, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
         [DllImport("DTW3A02DA.dll")]
         private static extern void G05SMFT(ref int n, ref double xmu, ref double @var, [In, Out]int[] state, [Out]double[] x, ref int lstate, Byte[] errbuf, int errbuf_len, ref int ifail);
         [DllImport("DTW3A02DA.dll")]
