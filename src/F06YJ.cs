@@ -89,12 +89,6 @@ namespace TalteRia
                 // The same storage-order code as the other transposing wrappers, matching the
                 // transposed copies made below.
                 order = 1;
-                // Compares a string with a char, so this is never true. Every transa therefore
-                // becomes "N" and passes validation whatever the caller supplied.
-                if (transa.Equals('N'))
-                    transa = "T";
-                else
-                    transa = "N";
 
 
 
