@@ -3,18 +3,56 @@ using Xunit;
 namespace TalteRia.Tests
 {
     /// <summary>
-    /// The wrappers' own checks stop a call before it reaches the engine.
+    /// The wrappers' own checks stop a call before it reaches the engine, so none of these
+    /// reports the licence refusal.
     /// </summary>
     public class ArgumentCheckTests
     {
         [Fact]
-        public void NegativeIncrementIsAnInvalidParameter()
+        public void ArrayTooSmallForItsDimensionIsRejected()
+        {
+            using var w = new WarningCapture();
+            F01.f01ed("U", 2, new double[1, 2], out int ifail);
+            Assert.Equal(-4000, ifail);
+            Assert.Contains("Invalid dimension for array a", w.Text);
+            Assert.DoesNotContain("Licence", w.Text);
+        }
+
+        [Fact]
+        public void InvalidFlagOrIncrementIsAnInvalidParameter()
         {
             using var w = new WarningCapture();
             double dot = F06.f06ea(2, new[] { 1.0, 2.0 }, -1, new[] { 3.0, 4.0 }, 1, out int ifail);
             Assert.Equal(-6000, ifail);
             Assert.Equal(0.0, dot);
-            Assert.Contains("Invalid Parameters", w.Text);
+
+            double[] y = { 5, 5 };
+            F06.f06pa("X", 2, 2, 1.0, new double[2, 2], new double[] { 1, 1 }, 1, 0.0, y, 1, out ifail);
+            Assert.Equal(-6000, ifail);
+            Assert.Equal(new double[] { 5, 5 }, y);
+            Assert.Contains("trans has invalid values", w.Text);
+            Assert.Equal(2, w.Messages.FindAll(m => m.Contains("Invalid Parameters")).Count);
+        }
+
+        [Fact]
+        public void UnknownWaveletNameIsRejected()
+        {
+            using var w = new WarningCapture();
+            new C09.C09Communications("DB42", "S", "Z", 8, out int ifail);
+            Assert.Equal(-6000, ifail);
+            Assert.Contains("wavnam", w.Text);
+        }
+
+        [Fact]
+        public void CommunicationsMadeForAnotherOrderIsRejected()
+        {
+            using var w = new WarningCapture();
+            var communications = new C05.c05qdCommunications(3);
+            int irevcm = 0;
+            C05.c05qd(ref irevcm, 2, new double[2], new double[2], 1e-8, 1, 1, 0.0, 1, new double[2], 100.0,
+                new double[2, 2], new double[3], new double[2], communications, out int ifail);
+            Assert.Equal(-3001, ifail);
+            Assert.Contains("communications class constructor", w.Text);
         }
     }
 }

@@ -1,0 +1,21 @@
+using Xunit;
+
+namespace TalteRia.Tests
+{
+    public class LocalOptimisationTests
+    {
+        [Fact]
+        public void E04mfWithItsOptionsIsRefused()
+        {
+            using var w = new WarningCapture();
+            var options = new E04.e04mfOptions();
+            Assert.Contains("E04WBF returned with ifail = -399", w.Text);
+
+            // Minimise x1 + x2 subject to x1 + x2 >= 1 and 0 <= x <= 10.
+            double[,] a = { { 1.0, 1.0 } };
+            double[] bl = { 0, 0, 1 }, bu = { 10, 10, 1e20 }, cvec = { 1, 1 }, x = { 0.5, 0.5 };
+            E04.e04mf(2, 1, a, bl, bu, cvec, new int[3], x, out int iter, out double obj, new double[1], new double[3], options, out int ifail);
+            w.AssertRefused(ifail, "e04mf");
+        }
+    }
+}

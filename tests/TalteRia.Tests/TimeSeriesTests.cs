@@ -1,0 +1,16 @@
+using Xunit;
+
+namespace TalteRia.Tests
+{
+    public class TimeSeriesTests
+    {
+        [Fact]
+        public void G13aaIsRefusedWithoutALicence()
+        {
+            using var w = new WarningCapture();
+            double[] x = { 1, 3, 2, 5, 4, 6 };
+            G13.g13aa(x, x.Length, 1, 0, 0, new double[x.Length], out int nxd, out int ifail);
+            w.AssertRefused(ifail, "g13aa");
+        }
+    }
+}
