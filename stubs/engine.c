@@ -640,18 +640,20 @@ void E05UCZT(int *npts, double *quas, int *n, int *repeat, double *bl, double *b
     }
 }
 
-/* E04NFU: hx := H x for jthcol = 0, else column jthcol (1-based) of H. */
+/* E04NFU: hx := H x for jthcol = 0, else column jthcol (1-based) of H. H holds ldh rows; the
+   rows past them are zero. */
 void E04NFUT(int *n, int *jthcol, double *h, int *ldh, double *x, double *hx, P iuser,
              P ruser, P iwsav)
 {
     for (int i = 0; i < *n; i++) {
-        if (*jthcol != 0) {
-            hx[i] = h[i + (*jthcol - 1) * *ldh];
-            continue;
-        }
         hx[i] = 0;
-        for (int j = 0; j < *n; j++)
-            hx[i] += h[i + j * *ldh] * x[j];
+        if (i >= *ldh)
+            continue;
+        if (*jthcol != 0)
+            hx[i] = h[i + (*jthcol - 1) * *ldh];
+        else
+            for (int j = 0; j < *n; j++)
+                hx[i] += h[i + j * *ldh] * x[j];
     }
 }
 

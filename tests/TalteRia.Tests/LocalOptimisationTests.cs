@@ -17,5 +17,18 @@ namespace TalteRia.Tests
             E04.e04mf(2, 1, a, bl, bu, cvec, new int[3], x, out int iter, out double obj, new double[1], new double[3], options, out int ifail);
             w.AssertRefused(ifail, "e04mf");
         }
+
+        [Fact]
+        public void E04nfuGivesTheHessianProductOrOneColumn()
+        {
+            using var w = new WarningCapture();
+            var options = new E04.e04nfOptions();
+            double[,] h = { { 2, 1 }, { 1, 3 } };
+            double[] hx = new double[2];
+            E04.e04nfu(2, 0, h, new double[] { 1, 2 }, hx, options);
+            Assert.Equal(new double[] { 4, 7 }, hx);
+            E04.e04nfu(2, 2, h, new double[] { 1, 2 }, hx, options);
+            Assert.Equal(new double[] { 1, 3 }, hx);
+        }
     }
 }
