@@ -30,6 +30,7 @@
 /* Any argument before the status: a pointer, or an int, byte or delegate passed by value. */
 typedef void *P;
 
+/* An: n such arguments. */
 #define A1 P
 #define A2 A1, P
 #define A3 A2, P
@@ -85,6 +86,7 @@ typedef void *P;
 
 #define REFUSE(name, args) void name(args, int *status) { *status = -399; }
 #define REFUSE_DOUBLE(name, args) double name(args, int *status) { *status = -399; return 0; }
+/* G07GBFT's bool is marshalled as a 4-byte int. */
 #define REFUSE_INT(name, args) int name(args, int *status) { *status = -399; return 0; }
 
 /* Reverse communication: the flag that asks the caller for another evaluation is set to 0. */
