@@ -39,9 +39,9 @@ namespace TalteRia
         ///        
         ///          character: Indicates whether A is transposed or not.
         ///           transa='N'
-        ///          A^T is used.
-        ///           transa='T' or 'C'
         ///          A is used.
+        ///           transa='T' or 'C'
+        ///          A^T is used.
         /// 
         /// </param>
         /// <param name="diag">
