@@ -40,7 +40,7 @@ namespace TalteRia
                 // must not exceed this value.
                 Int32 max_lenal = iafun.GetLength(0);
                 var iafun_length_nalv_maxnzz = iafun.GetLength(0);
-                if (iafun.GetLength(0) != iafun_length_nalv_maxnzz && javar.GetLength(0) != iafun_length_nalv_maxnzz && a.GetLength(0) != iafun_length_nalv_maxnzz)
+                if (iafun.GetLength(0) != iafun_length_nalv_maxnzz || javar.GetLength(0) != iafun_length_nalv_maxnzz || a.GetLength(0) != iafun_length_nalv_maxnzz)
                 {
                     throw (new ZentaraException("The array lengths are not the same for arrays  IAFUN JAVAR A ", -1000));
                 }
@@ -49,7 +49,7 @@ namespace TalteRia
                 // exceed this value.
                 Int32 max_leng = igfun.GetLength(0);
                 var igfun_length_ngrd_maxhz = igfun.GetLength(0);
-                if (igfun.GetLength(0) != igfun_length_ngrd_maxhz && jgvar.GetLength(0) != igfun_length_ngrd_maxhz)
+                if (igfun.GetLength(0) != igfun_length_ngrd_maxhz || jgvar.GetLength(0) != igfun_length_ngrd_maxhz)
                 {
                     throw (new ZentaraException("The array lengths are not the same for arrays  IGFUN JGVAR ", -1000));
                 }
@@ -231,7 +231,7 @@ namespace TalteRia
                 // entries it may write. If the estimate needs more, it reports ifail 5.
                 Int32 max_lenal = iafun.GetLength(0);
                 var iafun_length_nalv_maxnzz = iafun.GetLength(0);
-                if (iafun.GetLength(0) != iafun_length_nalv_maxnzz && javar.GetLength(0) != iafun_length_nalv_maxnzz && a.GetLength(0) != iafun_length_nalv_maxnzz)
+                if (iafun.GetLength(0) != iafun_length_nalv_maxnzz || javar.GetLength(0) != iafun_length_nalv_maxnzz || a.GetLength(0) != iafun_length_nalv_maxnzz)
                 {
                     throw (new ZentaraException("The array lengths are not the same for arrays  IAFUN JAVAR A ", -1000));
                 }
@@ -240,7 +240,7 @@ namespace TalteRia
                 // can be returned.
                 Int32 max_leng = igfun.GetLength(0);
                 var igfun_length_ngrd_maxhz = igfun.GetLength(0);
-                if (igfun.GetLength(0) != igfun_length_ngrd_maxhz && jgvar.GetLength(0) != igfun_length_ngrd_maxhz)
+                if (igfun.GetLength(0) != igfun_length_ngrd_maxhz || jgvar.GetLength(0) != igfun_length_ngrd_maxhz)
                 {
                     throw (new ZentaraException("The array lengths are not the same for arrays  IGFUN JGVAR ", -1000));
                 }
