@@ -538,14 +538,14 @@ namespace TalteRia
                      double[,] sim = new double[n+1,n];
                      double[] sim_copy = new double[(n+1)*n];
                      Marshal.Copy(sim_transpose_ptr, sim_copy, 0, (n+1)*n);
-                     for(int i = 0 ; i < n ; ++i)
+                     for(int i = 0 ; i < n+1 ; ++i)
                      {
                            for(int j = 0 ; j < n ; ++j)
                            {
-                              // Column-major index j*n + i; for example, with n = 2, element (i =
-                              // 1, j = 0) is read from flat index 1 and (i = 0, j = 1) from flat
-                              // index 2.
-                              sim[i,j] = sim_copy[j*n+i];
+                              // Column-major index j*(n + 1) + i; for example, with n = 2, element
+                              // (i = 1, j = 0) is read from flat index 1 and (i = 0, j = 1) from
+                              // flat index 3.
+                              sim[i,j] = sim_copy[j*(n+1)+i];
                            }
                     }
                     
