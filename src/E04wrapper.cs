@@ -543,6 +543,9 @@ namespace TalteRia
 
 				ldh = h.GetLength(0);
 				ncolh = h.GetLength(1);
+				// The product reads n columns of h.
+				if (ncolh < n)
+					throw new ZentaraException("Invalid dimension for array h : Supplied value for the second dimension is less than the required value ", -4000);
 				#endregion
 				#region ZentaraCall
 				// ALLOCATE
