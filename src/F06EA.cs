@@ -74,11 +74,15 @@ namespace TalteRia
                 {
                     strg = strg + "parameter incy has invalid value . incy should be positive";
                 }
-                // Only x is length-checked; y is passed to the native routine without any size
-                // check against incy and n.
+                // Both x and y are length-checked against their increments and n.
                 if (x.Length < (1 + incx * (n - 1)))
                 {
                     strg = strg + "parameter x has invalid dimension . x should be atleast  1+incx*(n-1) ";
+
+                }
+                if (y.Length < (1 + incy * (n - 1)))
+                {
+                    strg = strg + "parameter y has invalid dimension . y should be atleast  1+incy*(n-1) ";
 
                 }
                 if (!strg.Equals(""))
