@@ -66,11 +66,16 @@ namespace TalteRia
                 {
                     strg = strg + "parameter incy has invalid value . incy should be positive";
                 }
-                // y is written by the native routine but its length is never checked, so y must
+                // y is written by the native routine, so y must
                 // already hold at least 1+incy*(n-1) elements.
                 if (x.Length < (1 + incx * (n - 1)))
                 {
                     strg = strg + "parameter x has invalid dimension . x should be atleast  1+incx*(n-1) ";
+
+                }
+                if (y.Length < (1 + incy * (n - 1)))
+                {
+                    strg = strg + "parameter y has invalid dimension . y should be atleast  1+incy*(n-1) ";
 
                 }
                 if (!strg.Equals(""))
