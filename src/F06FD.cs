@@ -65,11 +65,16 @@ namespace TalteRia
                 {
                     strg = strg + "parameter incy has invalid value . incy should be positive";
                 }
-                // Only the source vector is length-checked; y receives the result without a bounds
-                // check here.
+                // Both the source vector and the destination vector y are length-checked
+                // here.
                 if (x.Length < (1 + incx * (n - 1)))
                 {
                     strg = strg + "parameter x has invalid dimension . x should be atleast  1+incx*(n-1) ";
+
+                }
+                if (y.Length < (1 + incy * (n - 1)))
+                {
+                    strg = strg + "parameter y has invalid dimension . y should be atleast  1+incy*(n-1) ";
 
                 }
                 if (!strg.Equals(""))
