@@ -133,10 +133,14 @@ namespace TalteRia
                     strg = strg + "parameter incx has invalid value . incx should be positive";
                 if (incy < 0)
                     strg = strg + "parameter incy has invalid value . incy should be positive";
-                // Checks x against n whatever trans is. With trans 'T' the product reads m
-                // elements of x, and y is not length-checked at all.
-                if (x.Length < (1 + incx * (n - 1)))
+                // Checks x and y against the number of elements the product reads and writes
+                // for the given trans.
+                int xlen = (trans == "N") ? n : m;
+                int ylen = (trans == "N") ? m : n;
+                if (x.Length < (1 + incx * (xlen - 1)))
                     strg = strg + "parameter x has invalid dimension . x should be atleast  1+incx*(n-1) ";
+                if (y.Length < (1 + incy * (ylen - 1)))
+                    strg = strg + "parameter y has invalid dimension . y should be atleast  1+incy*(m-1) ";
                 // Runs after the upper-casing above, so lower-case input is accepted.
                 if (!(trans == "N") && (!(trans == "T")) && (!(trans == "C")))
                     strg = strg + "trans has invalid values ";
