@@ -144,9 +144,11 @@ namespace TalteRia
                 lda = Math.Max(1, n);
                 // constraint checks
                 strg = "";
-                // Only incx is checked; x is never length-checked against 1+(n-1)*incx.
+                // incx is checked, and x is length-checked against 1+incx*(n-1).
                 if (incx < 0)
                     strg = strg + "parameter incx has invalid value . incx should be positive";
+                if (x.Length < (1 + incx * (n - 1)))
+                    strg = strg + "parameter x has invalid dimension . x should be atleast  1+incx*(n-1) ";
                 if (!strg.Equals(""))
                 {
                     throw new ZentaraException("Invalid Parameters  " + strg, -6000);
