@@ -97,9 +97,15 @@ namespace TalteRia
                 if (lda < 0)
                     throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is negative  ", -4000);
                 double[,] a_tmp;
-                // a_tmp is a zero-filled n by lda block that is only written by the native
-                // routine; a's current contents are never sent to it.
+                // a_tmp is an n by lda block holding the transpose of a's current contents
+                // when a is large enough, so the native routine sees the existing values.
                 a_tmp = new double[n, lda];
+                if ((a.GetLength(0) >= lda) && (a.GetLength(1) >= n))
+                {
+                    for (int k = 0; k < lda; k++)
+                        for (int l = 0; l < n; l++)
+                            a_tmp[l, k] = a[k, l];
+                }
 
                 // call to the wrapped code
                 F06.F06QHFT(ref sorder, matrix_byte_copy, len_matrix, ref m, ref n, ref con, ref diag, a_tmp, ref lda);
@@ -121,7 +127,7 @@ namespace TalteRia
                         throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is negative  ", -4000);
                 }
                 // The whole leading m by n block is copied back, so with 'U' or 'L' the entries
-                // outside the set triangle are overwritten with zero.
+                // outside the set triangle keep their previous values.
                 if ((a.GetLength(0) > 0) && (a.GetLength(1) > 0))
                 {
                     // to convert matrix a from cs2fort
