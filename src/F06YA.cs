@@ -216,8 +216,8 @@ namespace TalteRia
                 // conversion to fortran calling sequence
                 int call_vendor;
                 call_vendor = 1;
-                // Order code 2 is passed here, while the other wrappers pass 1.
-                int order = 2;
+                // Order code 1 is passed here, as in the other wrappers.
+                int order = 1;
 
                 // call to the wrapped code
                 F06.F06YAFT(ref call_vendor, ref order, transb_byte_copy, rows, transa_byte_copy, rows, ref n, ref m, ref k, ref alpha, b, ref ldb, a, ref lda, ref beta, c, ref ldc, routine_name_byte, len_routine_name);
