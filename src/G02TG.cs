@@ -211,7 +211,7 @@ namespace TalteRia
                 }
                 // Each check below throws ZentaraException with number -4000. The first catch block
                 // turns that into ifail = -4000 and logs it, and neither native call is made.
-                if (ntau < 0)
+                if (d1blintuse < 0)
                     throw new ZentaraException("Invalid dimension for array bl : " +
                                 "Supplied value for the first dimension is negative  ",
                                 -4000);
@@ -219,7 +219,7 @@ namespace TalteRia
                     throw new ZentaraException("Invalid dimension for array bl : " +
                                 "Supplied value for the second dimension is negative  ",
                                 -4000);
-                if (ntau < 0)
+                if (bu.GetLength(0) < 0)
                     throw new ZentaraException("Invalid dimension for array bu : " +
                                 "Supplied value for the first dimension is negative  ",
                                 -4000);
