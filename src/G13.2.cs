@@ -30,11 +30,10 @@ namespace TalteRia
                 // least as long as fva.
                 ifv_len = fva.GetLength(0);
                 int fva_fsd_len = fva.GetLength(0);
-                // Because of the &&, this check throws only when both lengths differ from fva's,
-                // and fva always matches itself, so it never throws. Callers cannot rely on it to
-                // catch a short fsd.
+                // This check throws when fsd is shorter than fva, before the native routine
+                // could write past the end of fsd.
                 if ((fva.GetLength(0) != fva_fsd_len)
-                     && (fsd.GetLength(0) != fva_fsd_len))
+                     || (fsd.GetLength(0) < fva_fsd_len))
                 {
                     throw new ZentaraException("The array lengths are not the same for arrays " + " " +
                                            "FVA FSD " + " ", -1000);
