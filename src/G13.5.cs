@@ -527,7 +527,7 @@ namespace TalteRia
 		        {
 		            throw new ZentaraException("Invalid dimension for array w : Supplied value for the second dimension is negative  ", -4000);
 		        }
-		        w_copy = new double[w_copy_dim2, k];
+		        w_copy = new double[w_copy_dim2, z_copy_dim1];
 		        if ((k * n) < 0) {
 		            throw new ZentaraException("The expression k*n evaluates to a negative value", -8000);
 		        }
