@@ -170,15 +170,14 @@ namespace TalteRia
         
         l_msg = l_msg;
         
-        // The length of xg is passed to the native side as nxyg, so the output arrays are checked
-        // against their real size. The messages below require nxyg >= max(kc, l) when ic = 0 and
-        // nxyg >= l otherwise. If xg is null this throws and ends in the -9000 branch.
-        nxyg = xg.GetLength(0);
+        // The shorter length of xg and yg is passed to the native side as nxyg, so the output arrays
+        // are checked against their real size. The messages below require nxyg >= max(kc, l) when ic = 0 and
+        // nxyg >= l otherwise. If xg or yg is null this throws and ends in the -9000 branch.
+        nxyg = Math.Min(xg.GetLength(0), yg.GetLength(0));
         // Starting with ifail = 1 asks for a soft failure, so errors come back through ifail and
         // msg.
         ifail = 1; 
-        // yg is not measured and is passed as though it has the same length as xg, so it must be
-        // at least nxyg long.
+        // Both xg and yg are at least nxyg long.
         G13CCFT (ref nxy, ref mtxy, ref pxy, ref iw, ref mw, ref ish, ref ic, ref nc, cxy, cyx, ref kc, ref l, ref nxyg, xg, yg, out ng, msg, l_msg, ref ifail);
         if(ifail != 0)
         {
