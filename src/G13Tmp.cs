@@ -106,7 +106,7 @@ namespace TalteRia
                 // is par's length.
                 l1 = par.GetLength(0);
                 l2 = par.GetLength(0);
-                if (par.GetLength(0) != l2 && parhld.GetLength(0) != l2 && g.GetLength(0) != l2 && cm.GetLength(1) != l2 && cm.GetLength(1) != l2)
+                if (par.GetLength(0) != l2 || parhld.GetLength(0) < l2 || g.GetLength(0) < l2)
                 {
                     throw new ZentaraException("The array lengths are not the same for arrays " + " PAR " + "PARHLD" + " G " + "CM " + "CM" + " ", -1000);
                 }
