@@ -120,6 +120,8 @@ namespace TalteRia
                 if (n < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
 
                 if (i4 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
+                if (g.GetLength(0) < n) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
+                if (x.GetLength(0) < n) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
 
                 // ifail is set to 1 just before the call because it goes in by reference and the
                 // routine receives this value on entry.
