@@ -872,6 +872,7 @@ else if (((lenString == 3)) && ((ifail ==  -999)))
             // bstval and count are passed by reference, so changes the callback makes to them
             // reach the native caller.
             monit(intfnd, nodes, depth, obj, x, ref bstval, bstsol, bl, bu, n, ref halt, ref count);
+            halt_boolean_int = (halt ? 1 : 0);
         }
 
         /// <summary>
