@@ -930,6 +930,7 @@ else if (((lenString == 3)) && ((ifail ==  -999)))
             halt = ((halt_boolean_int == 0) ? false : true);
             // bstval and count are passed by reference back to the native caller.
             monit(intfnd, nodes, depth, obj, x, ref bstval, bstsol, bl, bu, n, ref halt, ref count);
+            halt_boolean_int = (halt ? 1 : 0);
         }
 
         /// <summary>
