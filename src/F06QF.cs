@@ -122,9 +122,15 @@ namespace TalteRia
                 if (ldb < 0)
                     throw new ZentaraException("Invalid dimension for array b : Supplied value for the second dimension is negative  ", -4000);
                 double[,] b_tmp;
-                // b_tmp is allocated empty; only the part selected by the matrix code is filled by
-                // the native routine.
+                // b_tmp holds the transpose of b's current contents when b is large enough, and the
+                // native routine fills only the part selected by the matrix code.
                 b_tmp = new double[n, ldb];
+                if ((b.GetLength(0) >= ldb) && (b.GetLength(1) >= n))
+                {
+                    for (int q = 0; q < ldb; q++)
+                        for (int p = 0; p < n; p++)
+                            b_tmp[p, q] = b[q, p];
+                }
                 // call to the wrapped code
                 F06.F06QFFT(ref sorder, matrix_byte_copy, len_matrix, ref m, ref n, a_tmp, ref lda, b_tmp, ref ldb);
 
@@ -153,9 +159,8 @@ namespace TalteRia
                     {
                         for (int p = 0; p < n; p++)
                         {
-                            // Entries that the native routine did not set come back as the zeros
-                            // of b_tmp, so a partial copy clears the rest of b's leading m by n
-                            // block.
+                            // Entries that the native routine did not set keep b's previous
+                            // values.
                             b[q, p] = b_tmp[p, q];
                         }
                     }

@@ -69,17 +69,22 @@ namespace TalteRia.Tests
         }
 
         [Fact]
-        public void F06qfCopiesOnlyTheUpperOrLowerPart()
+        public void F06qfAndF06qhSetOnlyTheUpperOrLowerPart()
         {
             double[,] a = { { 1, 2, 3 }, { 4, 5, 6 }, { 7, 8, 9 } };
             var b = new double[3, 3];
             F06.f06qf("U", 3, 3, a, b, out int ifail);
             Assert.Equal(new double[,] { { 1, 2, 3 }, { 0, 5, 6 }, { 0, 0, 9 } }, b);
-            F06.f06qf("L", 3, 3, a, b, out ifail);
-            Assert.Equal(new double[,] { { 1, 0, 0 }, { 4, 5, 0 }, { 7, 8, 9 } }, b);
+            double[,] c = { { -1, -1, -1 }, { -1, -1, -1 }, { -1, -1, -1 } };
+            F06.f06qf("L", 3, 3, a, c, out ifail);
+            Assert.Equal(new double[,] { { 1, -1, -1 }, { 4, 5, -1 }, { 7, 8, 9 } }, c);
             F06.f06qf("G", 3, 3, a, b, out ifail);
             Assert.Equal(a, b);
             Assert.Equal(0, ifail);
+
+            // The part outside the set triangle keeps its values.
+            F06.f06qh("U", 3, 3, 0.0, 1.0, a, out ifail);
+            Assert.Equal(new double[,] { { 1, 0, 0 }, { 4, 1, 0 }, { 7, 8, 1 } }, a);
         }
     }
 }
