@@ -168,7 +168,7 @@ namespace TalteRia
       // below m + 4. For example, m = 10 needs at least 14 elements.
       lck = lamda.GetLength(0);
       l1 = lamda.GetLength(0);
-      if (lamda.GetLength(0) != l1 && c.GetLength(0) != l1)
+      if (lamda.GetLength(0) != l1 || c.GetLength(0) != l1)
       {
         throw new ZentaraException("The array lengths are not the same for arrays  LAMDA C ", -1000);
       }
