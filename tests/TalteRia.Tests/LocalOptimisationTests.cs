@@ -29,6 +29,11 @@ namespace TalteRia.Tests
             Assert.Equal(new double[] { 4, 7 }, hx);
             E04.e04nfu(2, 2, h, new double[] { 1, 2 }, hx, options);
             Assert.Equal(new double[] { 1, 3 }, hx);
+
+            // An h with fewer than n columns is refused and hx is left as it was.
+            E04.e04nfu(2, 0, new double[2, 1], new double[] { 1, 2 }, hx, options);
+            Assert.Equal(new double[] { 1, 3 }, hx);
+            Assert.Contains("Invalid dimension for array h", w.Text);
         }
     }
 }
