@@ -67,7 +67,7 @@ static public class C05
 		                 // The native routine writes its message into this fixed 200-byte buffer.
 		                 // errbuf_len tells it the capacity.
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             // The one-element iuser and ruser arrays are passed for the native signature's user
             // workspace. The helper does not read them.
@@ -227,7 +227,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
 		#endregion // Safe Array Allocation
 
@@ -370,7 +370,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             int []iuser = new int[1];
 
@@ -518,7 +518,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
 		#endregion // Safe Array Allocation
 
@@ -672,7 +672,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             int []iuser = new int[1];
 
@@ -812,7 +812,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
 		#endregion // Safe Array Allocation
 
@@ -957,7 +957,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             int []iuser = new int[1];
 
@@ -1175,7 +1175,7 @@ static public class C05
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             int []iuser = new int[1];
 
@@ -1512,7 +1512,7 @@ if (fjac.GetLength(0)>0 && fjac.GetLength(1)>0)
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
 /* Compute bounds and lengths of cased arrays	*/
 int sorder =  1;
@@ -1758,7 +1758,7 @@ if (fjac.GetLength(0)>0 && fjac.GetLength(1)>0)
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             int []iuser = new int[1];
 
@@ -2034,7 +2034,7 @@ if (fjac.GetLength(0)>0 && fjac.GetLength(1)>0)
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
             int []iuser = new int[1];
 
@@ -2368,7 +2368,7 @@ if (fjac.GetLength(0)>0 && fjac.GetLength(1)>0)
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
 /* Compute bounds and lengths of cased arrays	*/
 int sorder =  1;
@@ -2588,7 +2588,7 @@ if (fjac.GetLength(0)>0 && fjac.GetLength(1)>0)
 		// ================
 				  byte[] errbuf; int errbuf_len;
 		                 errbuf = new byte[200];
-		                 errbuf_len= 200; errbuf_len = errbuf_len;
+		                 errbuf_len= 200;
 
 /* Compute bounds and lengths of cased arrays	*/
 int sorder =  1;

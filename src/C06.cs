@@ -110,8 +110,6 @@ namespace TalteRia
                 // otherwise the native code could write past the managed array.
                 int errbuf_len = 200;
 
-                errbuf_len = errbuf_len;
-
                 // ifail is passed by reference and its value on entry is read by the native
                 // routine. The value placed here decides how the native side behaves before it
                 // writes its own status back.
@@ -262,10 +260,6 @@ namespace TalteRia
 
                 int errbuf_len = 200;
 
-                // errbuf_len must stay equal to errbuf.Length, or the native side may write beyond
-                // the managed buffer.
-                errbuf_len = errbuf_len;
-
                 // This value is read on entry by the native routine through the ref parameter. It
                 // is not just a default.
                 ifail = 1; // initialize value
@@ -411,9 +405,6 @@ namespace TalteRia
                 byte[] errbuf = new byte[200];
 
                 int errbuf_len = 200;
-
-                // This must match errbuf.Length so the native code stays inside the buffer.
-                errbuf_len = errbuf_len;
 
                 // Manage  the string init
 
@@ -602,9 +593,6 @@ namespace TalteRia
 
                 int errbuf_len = 200;
 
-                // This must match errbuf.Length so the native code stays inside the buffer.
-                errbuf_len = errbuf_len;
-
                 //  Manage the string init
                 if (init.Length == 0)
                 {
@@ -771,9 +759,6 @@ namespace TalteRia
 
                 int errbuf_len = 200;
 
-                // This must match errbuf.Length so the native code stays inside the buffer.
-                errbuf_len = errbuf_len;
-
                  // Read by the native routine on entry through the ref parameter.
                  ifail = 1; // initialize value
 
@@ -888,9 +873,6 @@ namespace TalteRia
                 byte[] errbuf = new byte[200];
 
                 int errbuf_len = 200;
-
-                // This must match errbuf.Length so the native code stays inside the buffer.
-                errbuf_len = errbuf_len;
 
                 // Read by the native routine on entry through the ref parameter.
                 ifail = 1; // initialize value
@@ -1016,9 +998,6 @@ namespace TalteRia
                 byte[] errbuf = new byte[200];
 
                 int errbuf_len = 200;
-
-                // This must match errbuf.Length so the native code stays inside the buffer.
-                errbuf_len = errbuf_len;
 
                 // Read by the native routine on entry through the ref parameter.
                 ifail = 1; // initialize value

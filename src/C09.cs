@@ -102,7 +102,6 @@ namespace TalteRia {
       // passed separately so the native side does not write past it.
       errbuf = new byte[200];
       errbuf_len = 200;
-      errbuf_len = errbuf_len; // To avoid warning while generating code.
       #endregion
       #region Prolog from ZENTARA XML
       Int32 wavid = 0;
@@ -288,11 +287,6 @@ namespace TalteRia {
       #region Java Variable Declaration
       Int32 licomm = 0;
       Int32 wavnam_len = 0; // Not used by this wrapper
-      Int32 wtrans_len = 0; // Not used by this wrapper
-      Int32 mode_len = 0; // Not used by this wrapper
-      wavnam_len = wavnam_len; // To avoid warning while generating code.
-      wtrans_len = wtrans_len; // To avoid warning while generating code.
-      mode_len = mode_len; // To avoid warning while generating code.
       #endregion
       #region licomm Initialized 
       licomm = 0;
@@ -300,12 +294,6 @@ namespace TalteRia {
       #endregion
       #region wavnam_len Initialized 
       wavnam_len = wavnam.Length;
-      #endregion
-      #region wtrans_len Initialized 
-      wtrans_len = 1;
-      #endregion
-      #region mode_len Initialized 
-      mode_len = 1;
       #endregion
       #region Initialization of return parameters
 			// The communication array always has licomm entries, here 100. The transform methods
@@ -465,7 +453,6 @@ namespace TalteRia {
       #region Prolog
       errbuf = new byte[200];
       errbuf_len = 200;
-      errbuf_len = errbuf_len; // To avoid warning while generating code.
       #endregion
       #region Prolog from ZENTARA XML
         Int32[] icomm = communications.icomm;
@@ -628,7 +615,6 @@ namespace TalteRia {
       #region Prolog
       errbuf = new byte[200];
       errbuf_len = 200;
-      errbuf_len = errbuf_len; // To avoid warning while generating code.
       #endregion
       #region Prolog from ZENTARA XML
       // As in c09ca, lenc comes from ca, and the check below only rejects a cd whose length
@@ -793,7 +779,6 @@ namespace TalteRia {
       #region Prolog
       errbuf = new byte[200];
       errbuf_len = 200;
-      errbuf_len = errbuf_len; // To avoid warning while generating code.
       #endregion
       #region Converting of CharArray (STEP1)
       #endregion
@@ -965,7 +950,6 @@ namespace TalteRia {
       #region Prolog
       errbuf = new byte[200];
       errbuf_len = 200;
-      errbuf_len = errbuf_len; // To avoid warning while generating code.
       #endregion
       #region Converting of CharArray (STEP1)
       #endregion

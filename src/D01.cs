@@ -588,7 +588,6 @@ namespace TalteRia
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // Single-element placeholders that fill the iuser/ruser slots of the native
                 // signature. The helpers receive pointers to them but never read them.
                 int[] iuser = new Int32[1];
@@ -722,7 +721,6 @@ namespace TalteRia
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // lw is the full length of w and is passed to the native routine as the workspace
                 // size.
                 int lw = w.GetLength(0);
@@ -869,7 +867,6 @@ LIMIT = {0}, lw = {1} and
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 if (w.GetLength(0) / 4 < 0) 
                 {
                     throw new ZentaraException("The expression w.GetLength(0) / 4 evaluates to a negative value",-8000); 
@@ -999,7 +996,6 @@ LIMIT = {0}, dimension of array w = {1} and
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 if (w.GetLength(0) / 2 < 0) 
                 {
                     throw new ZentaraException("The expression w.GetLength(0) / 2 evaluates to a negative value",-8000); 
@@ -1163,7 +1159,6 @@ Minimum possible dimension: {1}.",mc[3].Value,mc[4].Value);
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 if (w.GetLength(0) / 4 < 0) 
                 {
                     throw new ZentaraException("The expression w.GetLength(0) / 4 evaluates to a negative value",-8000); 
@@ -1318,7 +1313,6 @@ LIMIT = {0}, dimension of array w = {1} and
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 if (w.GetLength(0) / 2 < 0) 
                 {
                     throw new ZentaraException("The expression w.GetLength(0) / 2 evaluates to a negative value",-8000); 
@@ -1468,7 +1462,6 @@ LIMIT = {0}, dimension of array w = {1} and
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 if (w.GetLength(0) / 4 < 0) 
                 {
                     throw new ZentaraException("The expression w.GetLength(0) / 4 evaluates to a negative value",-8000); 
@@ -1630,7 +1623,6 @@ LIMIT = {0}, dimension of array w = {1} and
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 if (w.GetLength(0) / 4 < 0) 
                 {
                     throw new ZentaraException("The expression w.GetLength(0) / 4 evaluates to a negative value",-8000); 
@@ -1769,7 +1761,6 @@ LIMIT = {0}, dimension of array w = {1} and
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 int[] iuser = new Int32[1];
                 double[] ruser = new Double[1];
                 //.. Delegated Methods .. 
@@ -1899,7 +1890,6 @@ in which the Legendre expansion was created.");
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // w is always 800 doubles and iw 400 ints, whatever limlst or key is.
                 int lw = 200 * 4;
                 // lw is the constant 800, so this check never throws.
@@ -2077,7 +2067,6 @@ Inspect ierlst for more details.",mc[3].Value);
             {
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 ifail = 1;
                 D01BCFT(ref itype, ref a, ref b, ref c, 
                         ref d, ref n, weight, abscis, errbuf, errbuf_len, ref ifail);
@@ -2264,7 +2253,6 @@ or vice versa, redefinition of f(x) is involved.");
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 int[] iuser = new Int32[1];
                 double[] ruser = new Double[1];
                 //.. Delegated Methods .. 
@@ -2401,7 +2389,6 @@ an approximate estimate of the integral.");
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 int[] iuser = new Int32[1];
                 double[] ruser = new Double[1];
                 // lenwrk = (d+2) * (1 + maxpts / (2^d + 2d^2 + 2d + 1)), where d is a.Length and
@@ -2567,7 +2554,6 @@ Minimum possible dimension: {1}.",mc[3].Value,mc[4].Value);
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 int[] iuser = new Int32[1];
                 double[] ruser = new Double[1];
                 //.. Delegated Methods .. 
@@ -2724,7 +2710,6 @@ Minimum possible dimension: {1}.",mc[3].Value,mc[4].Value);
             {
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 ifail = 1;
                 D01GYFT(ref ndim, 
                         ref npts, vk, errbuf, errbuf_len, ref ifail);
@@ -2810,7 +2795,6 @@ exactly. Try reducing npts: npts = {0}.",mc[3].Value);
             {
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 ifail = 1;
                 D01GZFT(ref ndim, 
                         ref np1, ref np2, vk, errbuf, errbuf_len, ref ifail);
@@ -2931,7 +2915,6 @@ exactly. Try reducing np1 or np2:
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 int[] iuser = new Int32[1];
                 double[] ruser = new Double[1];
                 //.. Delegated Methods .. 
@@ -3072,7 +3055,6 @@ exactly. Try reducing np1 or np2:
                 //  Local Arrays 
                 byte[] errbuf = new byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 int[] iuser = new Int32[1];
                 double[] ruser = new Double[1];
                 // sdvert, ldvert and sorder are passed in the order shown in the call below.

@@ -156,7 +156,6 @@ namespace TalteRia
     // when the text is split later.
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     int lck  = 0;
     int lwrk;
     int l1;
@@ -356,7 +355,6 @@ namespace TalteRia
     ifail = 0;
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     #endregion
 
     try
@@ -549,7 +547,6 @@ namespace TalteRia
     ifail = 0;
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     #endregion
 
     try
@@ -773,7 +770,6 @@ namespace TalteRia
     ifail = 0;
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     // Initialised so the out parameters are assigned even when an exception skips the native call.
     px = 0;
     py = 0;

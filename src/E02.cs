@@ -145,7 +145,6 @@ namespace TalteRia
     ifail = 0;
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     // Initialised so s is defined even if an exception skips the native call.
     s = 0.0;
     #endregion
@@ -333,7 +332,6 @@ namespace TalteRia
     ifail = 0;
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     #endregion
 
     try
@@ -592,7 +590,6 @@ namespace TalteRia
     ifail = 0;
     byte[] errbuf = new byte[200];
     int errbuf_len=200;
-    errbuf_len = errbuf_len;
     #endregion
 
     try

@@ -28,8 +28,6 @@ namespace TalteRia
                 // in it are parsed below to build the message.
                 byte[] cwrk = new byte[200];
                 int clen_cwrk = 200;
-                // Ensure that clen_cwrk is used
-                clen_cwrk = clen_cwrk;
 
               
                 Int32[] niter = new Int32[1];

@@ -25,8 +25,6 @@ namespace TalteRia
                 // The native routine fills this buffer with error text, which is tokenised below.
                 byte[] cwrk = new byte[200];
                 int clen_cwrk = 200;
-                // Ensure that clen_cwrk is used
-                clen_cwrk = clen_cwrk;
 
               
                 Int32[] niter = new Int32[1];

@@ -27,8 +27,6 @@ namespace TalteRia
                 // splits into tokens.
                 byte[] cwrk = new byte[200];
                 int clen_cwrk = 200;
-                // Ensure that clen_cwrk is used
-                clen_cwrk = clen_cwrk;
 
               
                 Int32[] iter = new Int32[1];

@@ -98,7 +98,6 @@ namespace TalteRia
       {
         byte[] errbuf = new byte[200];
         int errbuf_len = 200;
-        errbuf_len = errbuf_len;
         int int_one = 1;
         string routine = "E04MFF";
         byte[] routine_name = new byte[6];
@@ -410,7 +409,6 @@ namespace TalteRia
       {
         byte[] errbuf = new byte[200];
         int errbuf_len = 200;
-        errbuf_len = errbuf_len;
         int int_one = 1;
         string routine = "E04NCF";
         byte[] routine_name = new byte[6];

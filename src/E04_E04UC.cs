@@ -79,7 +79,6 @@ namespace TalteRia
 				// 1a. Initialize all remaining variables
 				byte[] errbuf = new byte[200];
 				int errbuf_len = 200;
-				errbuf_len = errbuf_len;
 				int[] rinfo = new int[1];
 				double[] rinfif = new double[1];
 				int print_rech_mode = 1;	// Specific for delegate	

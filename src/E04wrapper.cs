@@ -125,7 +125,6 @@ namespace TalteRia
 				// setup the character strings for passing into ZENTARA
 				scratchMessage1= new byte[200 ];
 				lscratchMessage1= 200;
-				lscratchMessage1 = lscratchMessage1;
 				user = new int[2];
 				userflt = new double[1];
 
@@ -526,7 +525,6 @@ namespace TalteRia
 		public static void e04nfu(int n, int jthcol, double[,] h, double[] x, double[] hx, e04nfOptions options)
 		{
 			byte[] scratchMessage1;
-			int lscratchMessage1;
 			int[] user;
 			double[] userflt;
 			int ldh, ncolh;
@@ -536,8 +534,6 @@ namespace TalteRia
 				#region Prolog
 				// setup the character strings for passing into ZENTARA
 				scratchMessage1= new byte[200 ];
-				lscratchMessage1= 200;
-				lscratchMessage1 = lscratchMessage1;
 				user = new int[1];
 				userflt = new double[1];
 
@@ -664,7 +660,6 @@ namespace TalteRia
                 // setup the character strings for passing into ZENTARA
                 scratchMessage1= new byte[200 ];
                 lscratchMessage1= 200;
-                lscratchMessage1 = lscratchMessage1;
                 // The workspace lengths are taken from the arrays the caller supplies; the native
                 // routine reports the minimum sizes it needs through miniz and minz.
                 leniz = iz.GetLength(0);

@@ -44,7 +44,6 @@ namespace TalteRia
             // In Arguments 
             byte[] errbuf = new byte[200];
             System.Int32 errbuf_len = 200;
-            errbuf_len = errbuf_len; // [PARALLELDOTNET] Silences .NET warnings
 
             // Only the first character is passed on, in upper case, so "lower" and "l" both become
             // "L". An empty string becomes a blank, which the native routine receives as an
@@ -318,7 +317,6 @@ namespace TalteRia
             // In Arguments 
             byte[] errbuf = new byte[200];
             System.Int32 errbuf_len = 200;
-            errbuf_len = errbuf_len; // [PARALLELDOTNET] Silences .NET warnings
             // iuser and ruser are one-element placeholders that are always zero. f never sees
             // them.
             System.Int32[] iuser = new System.Int32[1] { 0 };
@@ -479,7 +477,6 @@ namespace TalteRia
             // In Arguments 
             byte[] errbuf = new byte[200];
             System.Int32 errbuf_len = 200;
-            errbuf_len = errbuf_len; // [PARALLELDOTNET] Silences .NET warnings
 
             // Declare & initialise local variables
             System.Int32 sorder = 1;
@@ -693,7 +690,6 @@ namespace TalteRia
             // In Arguments 
             byte[] errbuf = new byte[200];
             System.Int32 errbuf_len = 200;
-            errbuf_len = errbuf_len; // [PARALLELDOTNET] Silences .NET warnings
 
             if (uplo.Length == 0) uplo = " ";
             else uplo = uplo.Substring(0, 1).ToUpper();
@@ -916,7 +912,6 @@ namespace TalteRia
             // In Arguments 
             byte[] errbuf = new byte[200];
             System.Int32 errbuf_len = 200;
-            errbuf_len = errbuf_len; // [PARALLELDOTNET] Silences .NET warnings
             System.Int32[] iuser = new System.Int32[1] { 0 };
             System.Double[] ruser = new System.Double[1] { 0.0 };
 

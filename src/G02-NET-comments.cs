@@ -49,7 +49,6 @@ public static partial class G02
             {
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 sorder = 1;
                 // The leading dimensions equal the logical sizes, so the native routine sees x as
                 // n by m and sspz, rz and cnt as m by m, with no padding.
@@ -352,7 +351,6 @@ public static partial class G02
             {
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 sorder = 1;
                 ldx = n;
                 // ssp and r are sized by nvars, not m, because only the variables selected by kvar
@@ -599,7 +597,6 @@ public static partial class G02
             {
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 sorder = 1;
                 ldx = n;
                 // As in g02bg, the output matrices are nvars by nvars and their leading dimensions

@@ -11,7 +11,6 @@ namespace TalteRia
             try {
             byte[] errbuf = new byte[200];
             int errbuf_len = 200;
-            errbuf_len = errbuf_len;
             int iter = 1;
             int irank = 0;
             // irank, irankv and lpe are the leading sizes of the native b, vf and pe buffers; each

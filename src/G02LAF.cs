@@ -12,7 +12,6 @@ public static void g02la(int n, int mx, double[,] x, int[] isx, int ip, int my, 
               {
               byte[] errbuf = new byte[200];
               int errbuf_len = 200;
-              errbuf_len = errbuf_len;
               // tdx is passed by reference before the print delegates in the native call.
               int tdx = 1;
               // Row counts for x, y, t, u and the residual and covariance buffers are all taken

@@ -67,7 +67,6 @@ namespace TalteRia
                 // the buffer size. The routine writes its message text into at most this many
                 // bytes.
                 int lcwrk = 200;
-                lcwrk = lcwrk;
                 int _n = 1;
 
                 // Sizes handed to the native routine. x has n rows, and the three output buffers

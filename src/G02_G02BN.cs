@@ -39,7 +39,6 @@ namespace TalteRia
                 // This length is passed to the native routine with cwrk and must match the buffer
                 // size.
                 int lcwrk = 200;
-                lcwrk = lcwrk;
                 int _n = 1;
 
                 int nd1i = n;

@@ -53,7 +53,6 @@ namespace TalteRia
                 // This length is passed with cwrk to the native routine and must equal the buffer
                 // size.
                 int lcwrk = 200;
-                lcwrk = lcwrk;
                 int _n = 1;
 
                 int nd1i = n;

@@ -37,7 +37,6 @@ namespace TalteRia
                 byte[] cwrk = new byte[200];
                 // This length is passed with cwrk and must match the buffer size.
                 int lcwrk = 200;
-                lcwrk = lcwrk;
                 int _n = 1;
 
                 int nd1i = n;

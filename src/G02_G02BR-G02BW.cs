@@ -23,7 +23,6 @@ int errbuf_len;
 // the call returns a nonzero ifail.
 errbuf = new byte[200];
 errbuf_len = 200;
-errbuf_len = errbuf_len;
 int sorder;
 sorder = 1;
 int _n;
@@ -250,7 +249,6 @@ byte[] errbuf;
 int errbuf_len;
 errbuf = new byte[200];
 errbuf_len = 200;
-errbuf_len = errbuf_len;
 int sorder;
 sorder = 1;
 int _n;
@@ -508,7 +506,6 @@ byte[] errbuf;
 int errbuf_len;
 errbuf = new byte[200];
 errbuf_len = 200;
-errbuf_len = errbuf_len;
 try
 {
 // only the first character of mean is passed, in upper case
@@ -616,7 +613,6 @@ byte[] errbuf;
 int errbuf_len;
 errbuf = new byte[200];
 errbuf_len = 200;
-errbuf_len = errbuf_len;
 try
 {
 // only the first character of mean and weight is passed, in upper case
@@ -781,7 +777,6 @@ byte[] errbuf;
 int errbuf_len;
 errbuf = new byte[200];
 errbuf_len = 200;
-errbuf_len = errbuf_len;
 
 try
 {

@@ -33,7 +33,6 @@ public static void g02ch(int n , int k1, int k, double[,] sspz, double[,] rz, do
     {
     byte[] errbuf = new byte[200];
     int errbuf_len = 200;
-    errbuf_len = errbuf_len;
 
     Int32  sorder, iemode, ldsspz, ldrz, ldcoef, ldrznv, ldcz ;
     double[,] tsspz;
@@ -420,7 +419,6 @@ int n, double[,] x, int m, int[] isx,  int ip,
     {
     byte[] errbuf = new byte[200];
     int errbuf_len = 200;
-    errbuf_len = errbuf_len;
 
     // An empty option string becomes a single space, so one byte is always sent and the native
     // side decides whether it is valid.
@@ -679,7 +677,6 @@ int m, int[] isx, double[,] q,  int ip, double[]  x,
     {
     byte[] errbuf = new byte[200];
     int errbuf_len = 200;
-    errbuf_len = errbuf_len;
 
     if(update.Length == 0)
 	update=" ";

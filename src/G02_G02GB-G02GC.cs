@@ -156,7 +156,6 @@ namespace TalteRia
       // The native routine writes its diagnostic text into this fixed 200-byte buffer. The text is
       // decoded only when ifail comes back nonzero.
       byte[] errbuf = new byte[errbuf_len];
-      int sorder = errbuf_len; sorder = sorder; // Unused parameter if RCW is used, unused output parameter
       // Set string to correct length
       if (link.Length == 0)
         link = " ";
@@ -562,7 +561,6 @@ namespace TalteRia
       byte[] errbuf = new byte[errbuf_len];
       // The remaining steps follow the same order as g02gb: option bytes, dimension checks,
       // transposed copies, workspace, the native call, message decoding and the copy back of v.
-      int sorder = errbuf_len; sorder = sorder; // Unused parameter if RCW is used, unused output parameter
       // Set string to correct length
       if (link.Length == 0)
         link = " ";

@@ -94,7 +94,6 @@ namespace TalteRia
                 //genError
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
 
                 //user
 
@@ -361,7 +360,6 @@ namespace TalteRia
                 //genError
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
 
                 //user
                 sorder = 2;
@@ -508,7 +506,6 @@ namespace TalteRia
                 //genError
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
 
                 //user
                 sorder = 2;
@@ -648,7 +645,6 @@ namespace TalteRia
                 //genError
                 errbuf = new Byte[200];
                 errbuf_len = 200;
-                errbuf_len = errbuf_len;
 
                 //TableDim2ToMajor
 

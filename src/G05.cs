@@ -76,7 +76,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 		    int lstate = (int) 0;
 		    // The state array is sized here from genid before the native call, so each branch must
 		    // match the length the native initializer expects for that generator; a value that is
@@ -258,7 +257,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 
 		    // Input/Output state.
 		    int[] state= (int[])g05state.state;
@@ -383,7 +381,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 
 		    // Input/Output state.
 		    int[] state= (int[])g05state.state;
@@ -508,7 +505,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 
 		    // Input/Output state.
 		    int[] state= (int[])g05state.state;
@@ -629,7 +625,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 
 		    // Input/Output state.
 		    int[] state= (int[])g05state.state;
@@ -744,7 +739,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 
 		    // Input/Output state.
 		    int[] state= (int[])g05state.state;
@@ -943,7 +937,6 @@ namespace TalteRia {
 		    {
 		    byte[] errbuf=new byte[(int) 200];
 		    int errbuf_len = (int) 200;
-		    errbuf_len = errbuf_len;
 
 		    // The native routine takes a single character; an empty string is sent as a blank so
 		    // that the native check reports it as an invalid dist with ifail 1.

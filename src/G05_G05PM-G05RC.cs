@@ -108,7 +108,6 @@ namespace TalteRia
                 // matches them.
                 byte[] message = new byte[200];
                 int message_size = 200;
-                message_size = message_size;
 
                 // This is the same array object held by g05state, so anything the native routine
                 // writes to it is seen by later calls that use this state.
@@ -406,7 +405,6 @@ namespace TalteRia
             {
                 byte[] message = new byte[200];
                 int message_size = 200;
-                message_size = message_size;
 
                 // An empty string becomes a single space so that one byte is still passed.
                 // Otherwise only the first character is kept, upper-cased, so "left" becomes "L".
@@ -699,7 +697,6 @@ namespace TalteRia
             {
                 byte[] message = new byte[200];
                 int message_size = 200;
-                message_size = message_size;
 
                 // The generator id is fixed at 1, and lstate is the full length of the state
                 // array.
@@ -944,7 +941,6 @@ namespace TalteRia
             {
                 byte[] message = new byte[200];
                 int message_size = 200;
-                message_size = message_size;
 
                 // The generator id is fixed at 1.
                 int genid = 1;
@@ -1230,7 +1226,6 @@ namespace TalteRia
             {
                 byte[] message = new byte[200];
                 int message_size = 200;
-                message_size = message_size;
 
                 // The storage order is always "L" here. The two normalisation passes leave it
                 // unchanged.

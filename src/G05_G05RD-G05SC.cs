@@ -75,7 +75,6 @@ namespace TalteRia
 			// routine writes.
 			byte[] errbuf = new byte[200];
 		  	Int32 errbuf_len = 200;
-		  	errbuf_len = errbuf_len;
 
 			// The triangle selector is fixed to lower. The packed layout of x described in the
 			// parameter notes therefore always follows the 'L' form.
@@ -324,7 +323,6 @@ namespace TalteRia
 		{
 			  byte[] errbuf = new byte[200];
 			  Int32 errbuf_len = 200;
-			  errbuf_len = errbuf_len;
 
 			string uplo;
 			uplo = "L";
@@ -543,7 +541,6 @@ namespace TalteRia
 		{
 			  byte[] errbuf = new byte[200];
 			  Int32 errbuf_len = 200;
-			  errbuf_len = errbuf_len;
 
 			string uplo;
 			uplo = "L";
@@ -745,7 +742,6 @@ namespace TalteRia
 		{
 			  byte[] errbuf = new byte[200];
 			  Int32 errbuf_len = 200;
-			  errbuf_len = errbuf_len;
 
 			Int32[] CbState;
 			CbState = g05state.state;
@@ -859,7 +855,6 @@ namespace TalteRia
 		{
 			  byte[] errbuf = new byte[200];
 			  Int32 errbuf_len = 200;
-			  errbuf_len = errbuf_len;
 
 			Int32[] CbState;
 			CbState = g05state.state;
@@ -981,7 +976,6 @@ namespace TalteRia
 		{
 			  byte[] errbuf = new byte[200];
 			  Int32 errbuf_len = 200;
-			  errbuf_len = errbuf_len;
 
 			Int32[] CbState;
 			CbState = g05state.state;

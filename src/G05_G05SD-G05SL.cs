@@ -45,7 +45,7 @@ namespace TalteRia {
    // The native side writes its error text into this 200-byte buffer, and the same size is passed
    // with it.
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SDFT_state = g05state.state;
    // Indexing element 0 throws on an empty state array, and the general catch maps that to ifail =
    // -9000 before any native call is made.
@@ -104,7 +104,7 @@ namespace TalteRia {
    String methodName = "g05se";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  // With sorder fixed at 2 the leading dimension is n, so the first dimension of x must be at least
  // n, as the ifail 6 message states.
  int var_order = 2;
@@ -166,7 +166,7 @@ namespace TalteRia {
    String methodName = "g05sf";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SFFT_state = g05state.state;
    int g05SFFT_mcf = g05SFFT_state[0];
    int g05SFFT_lstate = g05state.state.Length;
@@ -210,7 +210,7 @@ namespace TalteRia {
    String methodName = "g05sg";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SGFT_state = g05state.state;
    int g05SGFT_mcf = g05SGFT_state[0];
    int g05SGFT_lstate = g05state.state.Length;
@@ -257,7 +257,7 @@ namespace TalteRia {
    String methodName = "g05sh";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SHFT_state = g05state.state;
    int g05SHFT_mcf = g05SHFT_state[0];
    int g05SHFT_lstate = g05state.state.Length;
@@ -301,7 +301,7 @@ namespace TalteRia {
    String methodName = "g05sj";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SJFT_state = g05state.state;
    int g05SJFT_mcf = g05SJFT_state[0];
    int g05SJFT_lstate = g05state.state.Length;
@@ -345,7 +345,7 @@ namespace TalteRia {
    String methodName = "g05sk";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SKFT_state = g05state.state;
    int g05SKFT_mcf = g05SKFT_state[0];
    int g05SKFT_lstate = g05state.state.Length;
@@ -387,7 +387,7 @@ namespace TalteRia {
    String methodName = "g05sl";
    try {
    byte[] byteErrbuf = new byte[200];
- int errSize = 200; errSize = errSize;
+ int errSize = 200;
  int[] g05SLFT_state = g05state.state;
    int g05SLFT_mcf = g05SLFT_state[0];
    int g05SLFT_lstate = g05state.state.Length;

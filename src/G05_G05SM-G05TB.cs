@@ -50,7 +50,6 @@ namespace TalteRia
                 // This length is handed to the engine next to the buffer and has to match the
                 // allocation on the line above.
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The wrapper hands over the generator's own state array, not a copy, so the
                 // engine advances it in place. Successive calls on the same G05State therefore
                 // carry on one sequence instead of repeating it.
@@ -164,7 +163,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state array is advanced in place, so this call continues the sequence
                 // left by earlier calls on the same G05State.
                 int[] state = g05state.state;
@@ -268,7 +266,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state is advanced in place, and later calls continue the same
                 // sequence.
                 int[] state = g05state.state;
@@ -372,7 +369,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state is advanced in place, and later calls continue the same
                 // sequence.
                 int[] state = g05state.state;
@@ -470,7 +466,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state is advanced in place, and later calls continue the same
                 // sequence.
                 int[] state = g05state.state;
@@ -569,7 +564,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state is advanced in place, and later calls continue the same
                 // sequence.
                 int[] state = g05state.state;
@@ -679,7 +673,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state is advanced in place, and later calls continue the same
                 // sequence.
                 int[] state = g05state.state;
@@ -794,7 +787,6 @@ namespace TalteRia
             {
                 byte[] errbuf = new Byte[200];
                 int errbuf_len = 200;
-                errbuf_len = errbuf_len;
                 // The shared state is advanced in place, and later calls continue the same
                 // sequence.
                 int[] state = g05state.state;

@@ -111,7 +111,6 @@ namespace TalteRia
         msg = new byte[200];
         l_msg = 200;
         
-        l_msg = l_msg;
         // ifail is set to 1 on entry, which is the ZENTARA convention for soft failure: a nonzero
         // value comes back with a message in msg instead of the native routine stopping the
         // process.

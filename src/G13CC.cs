@@ -168,8 +168,6 @@ namespace TalteRia
         msg = new byte[200];
         l_msg = 200;
         
-        l_msg = l_msg;
-        
         // The shorter length of xg and yg is passed to the native side as nxyg, so the output arrays
         // are checked against their real size. The messages below require nxyg >= max(kc, l) when ic = 0 and
         // nxyg >= l otherwise. If xg or yg is null this throws and ends in the -9000 branch.

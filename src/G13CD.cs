@@ -134,7 +134,6 @@ namespace TalteRia
         // l_msg.
         msg = new byte[200];
         l_msg = 200;
-        l_msg = l_msg;
         
         // With ifail = 1 the native routine returns on error instead of halting, leaving a coded
         // message in msg.

@@ -68,8 +68,6 @@ namespace TalteRia
         msg = new byte[200];
         l_msg = 200;
         
-        l_msg = l_msg;
-        
         // ifail = 1 selects a soft failure, so errors come back in ifail and msg.
         ifail = 1; 
         // All arrays are passed as they stand; ng tells the native side how many entries to read

@@ -65,8 +65,6 @@ namespace TalteRia
         msg = new byte[200];
         l_msg = 200;
         
-        l_msg = l_msg;
-        
         // A starting value of 1 asks for soft failure reporting.
         ifail = 1; 
         // Each output array must hold at least ng entries, since ng is the only size the native

@@ -78,8 +78,6 @@ namespace TalteRia
         msg = new byte[200];
         l_msg = 200;
         
-        l_msg = l_msg;
-        
         // ifail = 1 makes native errors come back as codes instead of halting.
         ifail = 1; 
         // erlw, erup and rfse come back as single values, while er and rf are arrays the native

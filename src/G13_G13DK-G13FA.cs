@@ -22,7 +22,6 @@ namespace TalteRia
 		    ifail = 0;
 		    byte[] recall = new byte[200];
 		    int recall_length = 200;
-		    recall_length = recall_length;
 		
 		    int intrans = 1;
             double[] dnref_copy;
@@ -390,7 +389,6 @@ namespace TalteRia
 		    ifail = 0;
 		    byte[] recall = new byte[200];
 		    int recall_length = 200;
-		    recall_length = recall_length;
 		
 		    int id_dim1, i__, 
 		        ntr, ji, maxid;
@@ -643,7 +641,6 @@ namespace TalteRia
 		    ifail = 0;
 		    byte[] recall = new byte[200];
 		    int recall_length = 200;
-		    recall_length = recall_length;
 		    double[] v;
 		    int[] vp;
 		    string srname = "";
@@ -721,7 +718,6 @@ namespace TalteRia
 		    ifail = 0;
 		    byte[] recall = new byte[200];
 		    int recall_length = 200;
-		    recall_length = recall_length;
 		    const int itheta = 1;
 		
 		    byte[] dist_b = new byte[1];

@@ -580,7 +580,6 @@ namespace TalteRia
         // length is passed alongside so the routine knows how much space it has.
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         // ifail is set to 1 before the call and passed by reference. The native routine replaces
         // it with 0 on success or with its own status. Only a nonzero value left after the call
         // triggers the message handling below.
@@ -687,7 +686,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s07aa = S07AAFT(
           ref x,
@@ -781,7 +779,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s09aa = S09AAFT(
           ref x,
@@ -867,7 +864,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s09ab = S09ABFT(
           ref x,
@@ -992,7 +988,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s10ab = S10ABFT(
           ref x,
@@ -1078,7 +1073,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s10ac = S10ACFT(
           ref x,
@@ -1164,7 +1158,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s11aa = S11AAFT(
           ref x,
@@ -1287,7 +1280,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s11ac = S11ACFT(
           ref x,
@@ -1373,7 +1365,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s13aa = S13AAFT(
           ref x,
@@ -1464,7 +1455,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s13ac = S13ACFT(
           ref x,
@@ -1587,7 +1577,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s14aa = S14AAFT(
           ref x,
@@ -1692,7 +1681,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s14ab = S14ABFT(
           ref x,
@@ -1784,7 +1772,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s14ac = S14ACFT(
           ref x,
@@ -1899,7 +1886,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         S14ADFT(
           ref x,
@@ -2040,7 +2026,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s14ae = S14AEFT(
           ref x,
@@ -2175,7 +2160,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         // p and q are written directly by the native routine through out parameters.
         S14BAFT(
@@ -2463,7 +2447,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s15ag = S15AGFT(
           ref x,
@@ -2564,7 +2547,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17ac = S17ACFT(
           ref x,
@@ -2656,7 +2638,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17ad = S17ADFT(
           ref x,
@@ -2754,7 +2735,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17ae = S17AEFT(
           ref x,
@@ -2840,7 +2820,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17af = S17AFFT(
           ref x,
@@ -2926,7 +2905,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17ag = S17AGFT(
           ref x,
@@ -3018,7 +2996,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17ah = S17AHFT(
           ref x,
@@ -3110,7 +3087,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17aj = S17AJFT(
           ref x,
@@ -3202,7 +3178,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s17ak = S17AKFT(
           ref x,
@@ -3310,7 +3285,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         S17ALFT(
           ref a,
@@ -3467,7 +3441,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         // Only the first character of deriv is passed, upper-cased, so "derivative" and "D" behave
         // the same. An empty string becomes a single space so the one-byte buffer is still filled.
         // A null string throws here, and the general catch turns that into ifail = -9000.
@@ -3636,7 +3609,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         // deriv and scal are reduced to one upper-case character, as in s17dg. An empty string
         // becomes a space, so the native side always receives exactly one byte.
         if (deriv.Length == 0)
@@ -3777,7 +3749,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s18ac = S18ACFT(
           ref x,
@@ -3863,7 +3834,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s18ad = S18ADFT(
           ref x,
@@ -3955,7 +3925,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s18ae = S18AEFT(
           ref x,
@@ -4041,7 +4010,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s18af = S18AFFT(
           ref x,
@@ -4127,7 +4095,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s18cc = S18CCFT(
           ref x,
@@ -4213,7 +4180,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s18cd = S18CDFT(
           ref x,
@@ -4379,7 +4345,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s19aa = S19AAFT(
           ref x,
@@ -4465,7 +4430,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s19ab = S19ABFT(
           ref x,
@@ -4551,7 +4515,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s19ac = S19ACFT(
           ref x,
@@ -4643,7 +4606,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s19ad = S19ADFT(
           ref x,
@@ -4814,7 +4776,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21ba = S21BAFT(
           ref x,
@@ -4916,7 +4877,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bb = S21BBFT(
           ref x,
@@ -5020,7 +4980,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bc = S21BCFT(
           ref x,
@@ -5147,7 +5106,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bd = S21BDFT(
           ref x,
@@ -5267,7 +5225,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21be = S21BEFT(
           ref phi,
@@ -5370,7 +5327,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bf = S21BFFT(
           ref phi,
@@ -5473,7 +5429,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bg = S21BGFT(
           ref dn,
@@ -5578,7 +5533,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bh = S21BHFT(
           ref dm,
@@ -5669,7 +5623,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21bj = S21BJFT(
           ref dm,
@@ -5774,7 +5727,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         S21CAFT(
           ref u,
@@ -5890,7 +5842,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         S21CBFT(
           ref z,
@@ -6009,7 +5960,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         s21cc = S21CCFT(
           ref k,
@@ -6131,7 +6081,6 @@ namespace TalteRia
 
         errbuf = new byte[200];
         errbuf_len = 200;
-        errbuf_len = errbuf_len;
         ifail = 1;
         S22AAFT(
           ref mode,

@@ -106,7 +106,6 @@ namespace TalteRia
                 // Both come from i1 = 200.
                 i1 = 200;
                 errbuf = new Byte[i1];
-                i1 = i1;
                 // This wrapper passes order flag 2 and hands g and x over untransposed. The other
                 // three wrappers pass 1 and work on transposed copies.
                 i2 = 2;
@@ -281,7 +280,6 @@ namespace TalteRia
             {
                 i1 = 200;
                 errbuf = new Byte[i1];
-                i1 = i1;
                 // An empty opt becomes a single space. Otherwise only its first character is kept,
                 // upper-cased, so "w" and "Wgt" both become "W".
                 if (opt.Length == 0) { opt = " "; }
@@ -537,7 +535,6 @@ namespace TalteRia
             {
                 i1 = 200;
                 errbuf = new Byte[i1];
-                i1 = i1;
                 // Order flag 1 goes with the transposed copies, as in g02ab.
                 i2 = 1;
                 i3 = n;
@@ -751,7 +748,6 @@ namespace TalteRia
             {
                 i1 = 200;
                 errbuf = new Byte[i1];
-                i1 = i1;
                 // Order flag 1 goes with the transposed copies x1, ssp1 and r1.
                 i2 = 1;
                 i3 = n;

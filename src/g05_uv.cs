@@ -59,8 +59,6 @@ namespace TalteRia
 			byte[] ffi_vardef_default = new byte[200];
 			int ffi_vardef_default_length = 200;
 			try {
- 				// Set ffi_vardef_default_length to avoid compiler warning
-				ffi_vardef_default_length = ffi_vardef_default_length;
 				// The native routine reads dist as a single byte. An empty string is therefore
 				// replaced by one blank, which the native side rejects as an invalid dist (reason
 				// 1). Any longer string is reduced to its upper-cased first character, so "normal"
@@ -228,8 +226,6 @@ namespace TalteRia
 			byte[] ffi_vardef_default = new byte[200];
 			int ffi_vardef_default_length = 200;
 			try {
- 				// Set ffi_vardef_default_length to avoid compiler warning
-				ffi_vardef_default_length = ffi_vardef_default_length;
 				// Uses the same single-character dist conversion as g05pe: empty becomes a blank,
 				// otherwise the upper-cased first letter.
 				if (dist.Length == 0) {dist = " ";} else { dist = dist.Substring(0,1).ToUpper(); }
@@ -372,8 +368,6 @@ namespace TalteRia
 			byte[] ffi_vardef_default = new byte[200];
 			int ffi_vardef_default_length = 200;
 			try {
- 				// Set ffi_vardef_default_length to avoid compiler warning
-				ffi_vardef_default_length = ffi_vardef_default_length;
 				// Uses the same single-character dist conversion as g05pe. This routine takes no
 				// gamma argument, which is why its reason numbers differ from g05pe and g05pf.
 				if (dist.Length == 0) {dist = " ";} else { dist = dist.Substring(0,1).ToUpper(); }
@@ -521,7 +515,6 @@ namespace TalteRia
 			byte[] ffi_vardef_cwork2 = new byte[200];
 			int ffi_vardef_default_length = 200;
 			try {
-				ffi_vardef_default_length = ffi_vardef_default_length;
 				int[] state_local = g05state.state ;
 				int ffi_vardef_seed = state_local[0];
 				
@@ -664,7 +657,6 @@ namespace TalteRia
 			byte[] ffi_vardef_cwork2 = new byte[200];
 			int ffi_vardef_default_length = 200;
 			try {
-				ffi_vardef_default_length = ffi_vardef_default_length;
 				// The value 1 is passed as the seed argument of the native call;
 				// ffi_vardef_current_seed is read but not passed. Reading state_local[0] throws,
 				// and so reports -9000, when the state array is empty.
