@@ -82,9 +82,7 @@ namespace TalteRia
             out Int32 iter, out Int32 feval, out Double nrmgrd, out Int32 ifail)
         {
             #region variable declaration
-            // i1 is the error buffer length, i2 the order flag, i3 the leading dimension of g and
-            // i4 the leading dimension of x.
-            Int32 i1, i2 = 0, i3, i4;
+            Int32 errbuf_len, sorder = 0, ldg, ldx;
             string modName, err;
             ASCIIEncoding encoding;
             string recd;
@@ -103,29 +101,29 @@ namespace TalteRia
             try
             {
                 // The buffer length passed to the routine must match the array actually allocated.
-                // Both come from i1 = 200.
-                i1 = 200;
-                errbuf = new Byte[i1];
+                // Both come from errbuf_len = 200.
+                errbuf_len = 200;
+                errbuf = new Byte[errbuf_len];
                 // This wrapper passes order flag 2 and hands g and x over untransposed. The other
                 // three wrappers pass 1 and work on transposed copies.
-                i2 = 2;
+                sorder = 2;
                 // The leading dimension passed is the length of the second dimension of g. For a 3
                 // by 5 array, ldg is 5.
-                i3 = g.GetLength(1);
-                i4 = x.GetLength(1);
+                ldg = g.GetLength(1);
+                ldx = x.GetLength(1);
 
                 // Checks here throw ZentaraException with -4000, which the first catch turns into
                 // ifail = -4000 without ever calling the native routine.
                 if (n < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
 
-                if (i4 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
+                if (ldx < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
                 if (g.GetLength(0) < n) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
                 if (x.GetLength(0) < n) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
 
                 // ifail is set to 1 just before the call because it goes in by reference and the
                 // routine receives this value on entry.
                 ifail = 1;
-                G02AAFT(ref i2, g, ref i3, ref n, ref errtol, ref maxits, ref maxit, x, ref i4, out iter, out feval, out nrmgrd, errbuf, i1, ref ifail);
+                G02AAFT(ref sorder, g, ref ldg, ref n, ref errtol, ref maxits, ref maxit, x, ref ldx, out iter, out feval, out nrmgrd, errbuf, errbuf_len, ref ifail);
 
                 // Any non-zero ifail only produces a warning. No exception reaches the caller, who
                 // must inspect ifail.
@@ -256,9 +254,9 @@ namespace TalteRia
             out Int32 iter, out Int32 feval, out Double nrmgrd, out Int32 ifail)
         {
             #region variable declaration
-            // i3 and i4 are the leading dimensions of the transposed copies g1 and x1, both set to
-            // n. i5 is the length of the opt buffer.
-            Int32 i1, i2, i3 = 0, i4, i5;
+            // ldg and ldx are the leading dimensions of the transposed copies g1 and x1, both set to
+            // n. opt_len is the length of the opt buffer.
+            Int32 errbuf_len, sorder, ldg = 0, ldx, opt_len;
             Double[,] g1;
             Int32 i;
             Double[,] x1;
@@ -278,8 +276,8 @@ namespace TalteRia
             Byte[] errbuf = new Byte[200];
             try
             {
-                i1 = 200;
-                errbuf = new Byte[i1];
+                errbuf_len = 200;
+                errbuf = new Byte[errbuf_len];
                 // An empty opt becomes a single space. Otherwise only its first character is kept,
                 // upper-cased, so "w" and "Wgt" both become "W".
                 if (opt.Length == 0) { opt = " "; }
@@ -289,13 +287,13 @@ namespace TalteRia
                 }
                 // Order flag 1 goes with the transposed copies g1 and x1, unlike g02aa, which
                 // passes 2 with the arrays as given.
-                i2 = 1;
+                sorder = 1;
                 Byte[] opt1 = new Byte[1];
-                // The option is passed as exactly one byte, matching i5 = 1 below.
+                // The option is passed as exactly one byte, matching opt_len = 1 below.
                 opt1 = ZentaraUtils.GetByteArrayFromString(opt, 1, opt1);
-                i3 = n;
-                i4 = n;
-                i5 = 1;
+                ldg = n;
+                ldx = n;
+                opt_len = 1;
                 // An empty g with n == 1 skips the size checks. Any other shape must be at least n
                 // by n.
                 if (g.Length == 0 && n == 1)
@@ -303,20 +301,20 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (g.GetLength(0) < i3) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (g.GetLength(0) < ldg) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (g.GetLength(1) < n) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i3 < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldg < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
                     if (n < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // g1 holds g transposed: element g[i, j] goes to g1[j, i]. For example, g[0, 1]
                 // lands in g1[1, 0].
-                g1 = new Double[n, i3];
+                g1 = new Double[n, ldg];
 
                 // The copy loop runs only over the first n rows and n columns, so a larger g
                 // contributes only its leading n by n block.
                 if ((g.GetLength(0) > 0) && (g.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i3; i++)
+                    for (i = 0; i < ldg; i++)
                     {
                         int index;
                         for (index = 0; index < n; index++)
@@ -326,14 +324,14 @@ namespace TalteRia
                     }
                 }
                 if (n < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
-                if (i4 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
+                if (ldx < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
                 // x1 is a scratch n by n result that is copied into x only after the call.
-                x1 = new Double[n, i4];
+                x1 = new Double[n, ldx];
                 // ifail goes in by reference, so it is set to 1 right before the call.
                 ifail = 1;
                 // w is passed directly, so the native routine reads the caller's weights without
                 // any transposition.
-                G02ABFT(ref i2, g1, ref i3, ref n, opt1, i5, ref alpha, w, ref errtol, ref maxits, ref maxit, x1, ref i4, out iter, out feval, out nrmgrd, errbuf, i1, ref ifail);
+                G02ABFT(ref sorder, g1, ref ldg, ref n, opt1, opt_len, ref alpha, w, ref errtol, ref maxits, ref maxit, x1, ref ldx, out iter, out feval, out nrmgrd, errbuf, errbuf_len, ref ifail);
                 if (ifail != 0)
                 {
                     err = "";
@@ -430,16 +428,16 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (g.GetLength(0) < i3) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (g.GetLength(0) < ldg) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (g.GetLength(1) < n) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i3 < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldg < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
                     if (n < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // g is written back from g1, so any change the routine made to the matrix reaches
                 // the caller, and this happens even after a non-zero ifail.
                 if ((g.GetLength(0) > 0) && (g.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i3; i++)
+                    for (i = 0; i < ldg; i++)
                     {
                         int index;
                         for (index = 0; index < n; index++)
@@ -454,16 +452,16 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (x.GetLength(0) < i4) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (x.GetLength(0) < ldx) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (x.GetLength(1) < n) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i4 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldx < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
                     if (n < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // x is filled from x1 whatever ifail is, so after a failure it holds whatever the
                 // routine left in x1.
                 if ((x.GetLength(0) > 0) && (x.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i4; i++)
+                    for (i = 0; i < ldx; i++)
                     {
                         int index;
                         for (index = 0; index < n; index++)
@@ -512,8 +510,8 @@ namespace TalteRia
             out Int32 iter, out Int32 feval, out Double nrmpgd, out Int32 ifail)
         {
             #region variable declaration
-            // i3 is the leading dimension of g1 (n) and i4 the leading dimension of x1 (n).
-            Int32 i1, i2 = 0, i3, i4;
+            // ldg is the leading dimension of g1 (n) and ldx the leading dimension of x1 (n).
+            Int32 errbuf_len, sorder = 0, ldg, ldx;
             Double[,] g1;
             Int32 i;
             Double[,] x1;
@@ -533,29 +531,29 @@ namespace TalteRia
             Byte[] errbuf = new Byte[200];
             try
             {
-                i1 = 200;
-                errbuf = new Byte[i1];
+                errbuf_len = 200;
+                errbuf = new Byte[errbuf_len];
                 // Order flag 1 goes with the transposed copies, as in g02ab.
-                i2 = 1;
-                i3 = n;
-                i4 = n;
+                sorder = 1;
+                ldg = n;
+                ldx = n;
                 // An empty g with n == 1 skips the checks. Otherwise g must be at least n by n.
                 if (g.Length == 0 && n == 1)
                 {
                 }
                 else
                 {
-                    if (g.GetLength(0) < i3) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (g.GetLength(0) < ldg) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (g.GetLength(1) < n) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i3 < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldg < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
                     if (n < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // g1 is g transposed: g[i, j] goes to g1[j, i].
-                g1 = new Double[n, i3];
+                g1 = new Double[n, ldg];
 
                 if ((g.GetLength(0) > 0) && (g.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i3; i++)
+                    for (i = 0; i < ldg; i++)
                     {
                         int index;
                         for (index = 0; index < n; index++)
@@ -565,14 +563,14 @@ namespace TalteRia
                     }
                 }
                 if (k < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
-                if (i4 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
+                if (ldx < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
                 // x1 has k rows and n columns, the transpose of the n by k result. With n = 4 and
                 // k = 2, x1 is 2 by 4 and x must be at least 4 by 2.
-                x1 = new Double[k, i4];
+                x1 = new Double[k, ldx];
 
                 // ifail goes in by reference, so it is set to 1 just before the call.
                 ifail = 1;
-                G02AEFT(ref i2, g1, ref i3, ref n, ref k, ref errtol, ref maxit, x1, ref i4, out iter, out feval, out nrmpgd, errbuf, i1, ref ifail);
+                G02AEFT(ref sorder, g1, ref ldg, ref n, ref k, ref errtol, ref maxit, x1, ref ldx, out iter, out feval, out nrmpgd, errbuf, errbuf_len, ref ifail);
                 if (ifail != 0)
                 {
                     err = "";
@@ -648,15 +646,15 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (g.GetLength(0) < i3) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (g.GetLength(0) < ldg) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (g.GetLength(1) < n) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i3 < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldg < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the first dimension is negative  ", -4000); }
                     if (n < 0) { throw new ZentaraException("Invalid dimension for array g : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // g is written back from g1 after the call, even after a non-zero ifail.
                 if ((g.GetLength(0) > 0) && (g.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i3; i++)
+                    for (i = 0; i < ldg; i++)
                     {
                         int index;
                         for (index = 0; index < n; index++)
@@ -671,15 +669,15 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (x.GetLength(0) < i4) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (x.GetLength(0) < ldx) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (x.GetLength(1) < k) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i4 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldx < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
                     if (k < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // Only the leading n by k block of x is written, taken from x1 transposed.
                 if ((x.GetLength(0) > 0) && (x.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i4; i++)
+                    for (i = 0; i < ldx; i++)
                     {
                         int index;
                         for (index = 0; index < k; index++)
@@ -726,9 +724,9 @@ namespace TalteRia
         {
 
             #region variable declaration
-            // i3 is the leading dimension of x1 (n), and i5 and i7 are the leading dimensions of
+            // ldx is the leading dimension of x1 (n), and ldssp and ldr are the leading dimensions of
             // ssp1 and r1 (both m).
-            Int32 i1, i2 = 0, i3, i5, i7;
+            Int32 errbuf_len, sorder = 0, ldx, ldssp, ldr;
             Double[,] x1;
             Int32 i;
             Double[,] ssp1, r1;
@@ -746,31 +744,31 @@ namespace TalteRia
             Byte[] errbuf = new Byte[200];
             try
             {
-                i1 = 200;
-                errbuf = new Byte[i1];
+                errbuf_len = 200;
+                errbuf = new Byte[errbuf_len];
                 // Order flag 1 goes with the transposed copies x1, ssp1 and r1.
-                i2 = 1;
-                i3 = n;
-                i5 = m;
-                i7 = m;
+                sorder = 1;
+                ldx = n;
+                ldssp = m;
+                ldr = m;
                 // An empty x with m == 1 skips the checks. Otherwise x must be at least n by m.
                 if (x.Length == 0 && m == 1)
                 {
                 }
                 else
                 {
-                    if (x.GetLength(0) < i3) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (x.GetLength(0) < ldx) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (x.GetLength(1) < m) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i3 < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldx < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the first dimension is negative  ", -4000); }
                     if (m < 0) { throw new ZentaraException("Invalid dimension for array x : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // x1 is x transposed into m rows and n columns: x[i, j] goes to x1[j, i]. For n =
                 // 10 and m = 3, x1 is 3 by 10 with leading dimension 10.
-                x1 = new Double[m, i3];
+                x1 = new Double[m, ldx];
 
                 if ((x.GetLength(0) > 0) && (x.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i3; i++)
+                    for (i = 0; i < ldx; i++)
                     {
                         int index;
                         for (index = 0; index < m; index++)
@@ -780,18 +778,18 @@ namespace TalteRia
                     }
                 }
                 if (m < 0) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the first dimension is negative  ", -4000); }
-                if (i5 < 0) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the second dimension is negative  ", -4000); }
+                if (ldssp < 0) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the second dimension is negative  ", -4000); }
                 if (m < 0) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is negative  ", -4000); }
-                if (i7 < 0) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is negative  ", -4000); }
+                if (ldr < 0) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is negative  ", -4000); }
                 // ssp1 and r1 are m by m scratch results that are copied into ssp and r only after
                 // the call.
-                ssp1 = new Double[m, i5];
-                r1 = new Double[m, i7];
+                ssp1 = new Double[m, ldssp];
+                r1 = new Double[m, ldr];
 
                 // ifail goes in by reference, so it is set to 1 just before the call.
                 ifail = 1;
                 // xbar and std go over without copies, so each must hold at least m elements.
-                G02BAFT(ref i2, ref n, ref m, x1, ref i3, xbar, std, ssp1, ref i5, r1, ref i7, errbuf, i1, ref ifail);
+                G02BAFT(ref sorder, ref n, ref m, x1, ref ldx, xbar, std, ssp1, ref ldssp, r1, ref ldr, errbuf, errbuf_len, ref ifail);
                 if (ifail != 0)
                 {
                     err = "";
@@ -864,16 +862,16 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (ssp.GetLength(0) < i5) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (ssp.GetLength(0) < ldssp) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (ssp.GetLength(1) < m) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i5 < 0) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldssp < 0) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the first dimension is negative  ", -4000); }
                     if (m < 0) { throw new ZentaraException("Invalid dimension for array ssp : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // ssp is filled from ssp1 transposed whatever ifail is, so after a failure it
                 // holds what the routine left there.
                 if ((ssp.GetLength(0) > 0) && (ssp.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i5; i++)
+                    for (i = 0; i < ldssp; i++)
                     {
                         int index;
                         for (index = 0; index < m; index++)
@@ -889,15 +887,15 @@ namespace TalteRia
                 }
                 else
                 {
-                    if (r.GetLength(0) < i7) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is less than the required value ", -4000); }
+                    if (r.GetLength(0) < ldr) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is less than the required value ", -4000); }
                     if (r.GetLength(1) < m) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is less than the required value ", -4000); }
-                    if (i7 < 0) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is negative  ", -4000); }
+                    if (ldr < 0) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is negative  ", -4000); }
                     if (m < 0) { throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is negative  ", -4000); }
                 }
                 // r is filled from r1 transposed regardless of ifail.
                 if ((r.GetLength(0) > 0) && (r.GetLength(1) > 0))
                 {
-                    for (i = 0; i < i7; i++)
+                    for (i = 0; i < ldr; i++)
                     {
                         int index;
                         for (index = 0; index < m; index++)
