@@ -29,22 +29,21 @@ namespace TalteRia
                 int clen_cwrk = 200;
 
               
-                Int32[] iter = new Int32[1];
-                double[] nqfevl = new double[1];
+                Int32[] iuser = new Int32[1];
+                double[] ruser = new double[1];
 
                 // Dynamic array checks
-            Int32 _pdn = 1;
+            Int32 sorder = 1;
             // fjac_c is laid out [n, m] so that native code can treat it as column-major with
             // leading dimension m.
-            Int32 _pdm = m;
-            // Although the name suggests fjac, this value is the leading dimension used for v.
-            Int32 _pdn_fjac = n;
+            Int32 ldfjac = m;
+            Int32 ldv = n;
             if (n < ((Int32) 0))
             {
                 throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
             }
-            if (_pdm < ((Int32) 0))
+            if (ldfjac < ((Int32) 0))
             {
                 throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the second dimension is negative  ", -4000);
@@ -55,15 +54,15 @@ namespace TalteRia
                 throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
             }
-            if (_pdn_fjac < ((Int32) 0))
+            if (ldv < ((Int32) 0))
             {
                 throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the second dimension is negative  ", -4000);
             }
 
             // Transposed storage. Element (i, j) of the m-by-n Jacobian is held at fjac_c[j, i].
-            double[,] fjac_c = new double[n, _pdm];
-            double[,] v_c = new double[n, _pdn_fjac];
+            double[,] fjac_c = new double[n, ldfjac];
+            double[,] v_c = new double[n, ldv];
 
                 E04HE_LSQFNH lsqfnh = new E04HE_LSQFNH(lsqfnh_e04he_helper_delegate_method);
                 E04HE_LSQHSH lsqhsh = new E04HE_LSQHSH(lsqhsh_e04he_helper_delegate_method);
@@ -89,8 +88,8 @@ namespace TalteRia
 
                 //ifail specifies the behaviour on error exit.
                 ifail = 1;
-                // _pdm and _pdn_fjac are passed as the leading dimensions of fjac_c and v_c.
-                E04HEFT(ref _pdn, ref m, ref n, lsqfun, lsqfnh, lsqhes, lsqhsh, lsqmon, lsqmnh, ref iprint, ref maxcal, ref eta, ref xtol, ref stepmx, x, out fsumsq, fvec, fjac_c, ref _pdm, s, v_c, ref _pdn_fjac, out niter, out nf, iw, ref liw, w, ref lw, iter, nqfevl, cwrk, clen_cwrk, ref ifail);
+                // ldfjac and ldv are passed as the leading dimensions of fjac_c and v_c.
+                E04HEFT(ref sorder, ref m, ref n, lsqfun, lsqfnh, lsqhes, lsqhsh, lsqmon, lsqmnh, ref iprint, ref maxcal, ref eta, ref xtol, ref stepmx, x, out fsumsq, fvec, fjac_c, ref ldfjac, s, v_c, ref ldv, out niter, out nf, iw, ref liw, w, ref lw, iuser, ruser, cwrk, clen_cwrk, ref ifail);
 
                 if ((ifail != 0) ) 
                 {
@@ -198,7 +197,7 @@ namespace TalteRia
                     // These checks run after the native call, so a caller array that is too small
                     // still lets the routine run. The result is then discarded and reported as
                     // ifail -4000.
-                    if( fjac.GetLength(0) < _pdm)
+                    if( fjac.GetLength(0) < ldfjac)
                     {
                         throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the first dimension is less than the required value " , -4000);
@@ -209,7 +208,7 @@ namespace TalteRia
                                        "Supplied value for the second dimension is less than the required value " , -4000);
                     }   
 
-                    if (_pdm < ((Int32) 0))
+                    if (ldfjac < ((Int32) 0))
                     {
                         throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
@@ -228,7 +227,7 @@ namespace TalteRia
                 {
                     Int32 _d1, _d2;
                     // Transposes back into the caller's [m, n] layout. fjac[i, j] = fjac_c[j, i].
-                    for (_d1 = 0; _d1 < (_pdm); _d1++)
+                    for (_d1 = 0; _d1 < (ldfjac); _d1++)
                         for (_d2 = 0; _d2 < (n); _d2++)
                             fjac[_d1,_d2] = fjac_c[_d2,_d1];
                 }
@@ -239,9 +238,9 @@ namespace TalteRia
                 }
                 else
                 {
-                    // v must be at least n by n. Because _pdn_fjac equals n, both checks compare
+                    // v must be at least n by n. Because ldv equals n, both checks compare
                     // against n.
-                    if( v.GetLength(0) < _pdn_fjac)
+                    if( v.GetLength(0) < ldv)
                     {
                         throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the first dimension is less than the required value " , -4000);
@@ -252,7 +251,7 @@ namespace TalteRia
                                        "Supplied value for the second dimension is less than the required value " , -4000);
                     }   
 
-                    if (_pdn_fjac < ((Int32) 0))
+                    if (ldv < ((Int32) 0))
                     {
                         throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
@@ -272,7 +271,7 @@ namespace TalteRia
                     Int32 _d1, _d2;
                     // Transposes the column-major v_c back into the caller's v, giving v[i, j] =
                     // v_c[j, i].
-                    for (_d1 = 0; _d1 < (_pdn_fjac); _d1++)
+                    for (_d1 = 0; _d1 < (ldv); _d1++)
                         for (_d2 = 0; _d2 < (n); _d2++)
                             v[_d1,_d2] = v_c[_d2,_d1];
                 }

@@ -29,11 +29,11 @@ namespace TalteRia
                 int clen_cwrk = 200;
 
               
-                Int32[] iter = new Int32[1];
-                double[] nqfevl = new double[1];
+                Int32[] iuser = new Int32[1];
+                double[] ruser = new double[1];
 
                 // Passed by ref to the native call, just as e04he does.
-                Int32 _pdn = 1;
+                Int32 sorder = 1;
 
                 E04HY_LSFN2H lsfn2h = new E04HY_LSFN2H(lsfn2h_e04hy_helper_delegate_method);
                 E04HY_LSHS2H lshs2h = new E04HY_LSHS2H(lshs2h_e04hy_helper_delegate_method);
@@ -55,7 +55,7 @@ namespace TalteRia
                 ifail = 1;
                 // The callbacks are wrapped by the lsfn2h and lshs2h helpers, which transpose and
                 // copy data at the native boundary.
-                E04HYFT(ref _pdn, ref m, ref n, lsfun2, lsfn2h, lshes2, lshs2h, x, out fsumsq, w, ref lw, iter, nqfevl, cwrk, clen_cwrk, ref ifail);
+                E04HYFT(ref sorder, ref m, ref n, lsfun2, lsfn2h, lshes2, lshs2h, x, out fsumsq, w, ref lw, iuser, ruser, cwrk, clen_cwrk, ref ifail);
 
                 if ((ifail != 0) ) 
                 {
