@@ -38,23 +38,23 @@ namespace TalteRia
             // leading dimension m.
             Int32 ldfjac = m;
             Int32 ldv = n;
-            if (n < ((Int32) 0))
+            if (n < 0)
             {
                 throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
             }
-            if (ldfjac < ((Int32) 0))
+            if (ldfjac < 0)
             {
                 throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the second dimension is negative  ", -4000);
             }
 
-            if (n < ((Int32) 0))
+            if (n < 0)
             {
                 throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
             }
-            if (ldv < ((Int32) 0))
+            if (ldv < 0)
             {
                 throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the second dimension is negative  ", -4000);
@@ -208,12 +208,12 @@ namespace TalteRia
                                        "Supplied value for the second dimension is less than the required value " , -4000);
                     }   
 
-                    if (ldfjac < ((Int32) 0))
+                    if (ldfjac < 0)
                     {
                         throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
                     }   
-                    if (n < ((Int32) 0))
+                    if (n < 0)
                     {
                         throw new ZentaraException("Invalid dimension for array fjac : " +
                                        "Supplied value for the second dimension is negative  ", -4000);
@@ -251,12 +251,12 @@ namespace TalteRia
                                        "Supplied value for the second dimension is less than the required value " , -4000);
                     }   
 
-                    if (ldv < ((Int32) 0))
+                    if (ldv < 0)
                     {
                         throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the first dimension is negative  ", -4000);
                     }   
-                    if (n < ((Int32) 0))
+                    if (n < 0)
                     {
                         throw new ZentaraException("Invalid dimension for array v : " +
                                        "Supplied value for the second dimension is negative  ", -4000);

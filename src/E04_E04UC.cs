@@ -118,12 +118,12 @@ namespace TalteRia
 				}
 				else
 				{
-					if (((int)a.GetLength(0) < (local_a_col_len)))
+					if ((a.GetLength(0) < (local_a_col_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array a : Supplied value for the first dimension is less than the required value " , -4000);     
 					}
 					
-					if (((int)a.GetLength(1) < (local_a_row_len)))
+					if ((a.GetLength(1) < (local_a_row_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array a : Supplied value for the second dimension is less than the required value " , -4000);     
 					}
@@ -141,7 +141,7 @@ namespace TalteRia
 				double[,] local_a = new double[local_a_row_len,local_a_col_len];
 				// The copy runs only for a non-empty input, so when the dimension check was
 				// skipped the loop never indexes past an empty array.
-				if ((((int)a.GetLength(0) > 0) && ((int)a.GetLength(1) > 0)))
+				if (((a.GetLength(0) > 0) && (a.GetLength(1) > 0)))
 				{
 					for(int ii=0; ii < (local_a_col_len); ii++) 
 					{
@@ -162,12 +162,12 @@ namespace TalteRia
 				}
 				else
 				{
-					if (((int)cjac.GetLength(0) < (local_cjac_col_len)))
+					if ((cjac.GetLength(0) < (local_cjac_col_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array cjac : Supplied value for the first dimension is less than the required value " , -4000);     
 					}
 					
-					if (((int)cjac.GetLength(1) < (local_cjac_row_len)))
+					if ((cjac.GetLength(1) < (local_cjac_row_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array cjac : Supplied value for the second dimension is less than the required value " , -4000);     
 					}
@@ -183,7 +183,7 @@ namespace TalteRia
 				}
 				//2b. Transpose/copy cjac matrix
 				double[,] local_cjac = new double[local_cjac_row_len,local_cjac_col_len];
-				if ((((int)cjac.GetLength(0) > 0) && ((int)cjac.GetLength(1) > 0)))
+				if (((cjac.GetLength(0) > 0) && (cjac.GetLength(1) > 0)))
 				{
 					for(int ii=0; ii < (local_cjac_col_len); ii++) 
 					{
@@ -200,12 +200,12 @@ namespace TalteRia
 				}
 				else
 				{
-					if (((int)r.GetLength(0) < (local_r_col_len)))
+					if ((r.GetLength(0) < (local_r_col_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is less than the required value " , -4000);     
 					}
 					
-					if (((int)r.GetLength(1) < (local_r_row_len)))
+					if ((r.GetLength(1) < (local_r_row_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is less than the required value " , -4000);     
 					}
@@ -222,7 +222,7 @@ namespace TalteRia
 				//2b. Transpose/copy r matrix
 				double[,] local_r = new double[local_r_row_len,local_r_col_len];
 				// r is n by n, so for n <= 0 both extents are non-positive and no copy happens.
-				if ((((int)r.GetLength(0) > 0) && ((int)r.GetLength(1) > 0)))
+				if (((r.GetLength(0) > 0) && (r.GetLength(1) > 0)))
 				{
 					for(int ii=0; ii < (local_r_col_len); ii++) 
 					{
@@ -411,12 +411,12 @@ namespace TalteRia
 				}
 				else
 				{
-					if (((int)cjac.GetLength(0) < (local_cjac_col_len)))
+					if ((cjac.GetLength(0) < (local_cjac_col_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array cjac : Supplied value for the first dimension is less than the required value " , -4000);     
 					}
 					
-					if (((int)cjac.GetLength(1) < (local_cjac_row_len)))
+					if ((cjac.GetLength(1) < (local_cjac_row_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array cjac : Supplied value for the second dimension is less than the required value " , -4000);     
 					}
@@ -430,7 +430,7 @@ namespace TalteRia
 						throw new ZentaraException("Invalid dimension for array cjac : Supplied value for the second dimension is negative  " , -4000);     
 					}
 				}
-				if ((((int)cjac.GetLength(0) > 0) && ((int)cjac.GetLength(1) > 0)))
+				if (((cjac.GetLength(0) > 0) && (cjac.GetLength(1) > 0)))
 				{
 					for(int ii=0; ii < (local_cjac_col_len); ii++) 
 					{
@@ -448,12 +448,12 @@ namespace TalteRia
 				}
 				else
 				{
-					if (((int)r.GetLength(0) < (local_r_col_len)))
+					if ((r.GetLength(0) < (local_r_col_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array r : Supplied value for the first dimension is less than the required value " , -4000);     
 					}
 					
-					if (((int)r.GetLength(1) < (local_r_row_len)))
+					if ((r.GetLength(1) < (local_r_row_len)))
 					{
 						throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is less than the required value " , -4000);     
 					}
@@ -467,7 +467,7 @@ namespace TalteRia
 						throw new ZentaraException("Invalid dimension for array r : Supplied value for the second dimension is negative  " , -4000);     
 					}
 				}
-				if ((((int)r.GetLength(0) > 0) && ((int)r.GetLength(1) > 0)))
+				if (((r.GetLength(0) > 0) && (r.GetLength(1) > 0)))
 				{
 					for(int ii=0; ii < (local_r_col_len); ii++) 
 					{

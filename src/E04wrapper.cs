@@ -495,9 +495,9 @@ namespace TalteRia
 			// create a 2d array
 			double[,] h_2d = new double[ldh, qphesstape_columns];
 			// copy the ptr into a 2d array 
-			for( int i=0; i< (int)ldh; i++)
+			for( int i=0; i< ldh; i++)
 			{
-				for (int j = 0; j < (int) qphesstape_columns; j++)
+				for (int j = 0; j < qphesstape_columns; j++)
 				{
 					// The native buffer is read row by row as ldh rows of user[1] entries: with 3
 					// columns, element (1, 2) comes from position 2 + 1*3 = 5.

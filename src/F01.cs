@@ -100,9 +100,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
 
@@ -236,9 +236,9 @@ namespace TalteRia
 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
 
@@ -516,9 +516,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         di_a[dim1idx, dimidx] = a[dimidx, dim1idx];
@@ -631,9 +631,9 @@ namespace TalteRia
 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         a[dimidx, dim1idx] = di_a[dim1idx, dimidx];
@@ -734,9 +734,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         di_a[dim1idx, dimidx] = a[dimidx, dim1idx];
@@ -843,9 +843,9 @@ namespace TalteRia
 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         a[dimidx, dim1idx] = di_a[dim1idx, dimidx];
@@ -1116,9 +1116,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         di_a[dim1idx, dimidx] = a[dimidx, dim1idx];
@@ -1249,9 +1249,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         di_a[dim1idx, dimidx] = a[dimidx, dim1idx];
@@ -1426,9 +1426,9 @@ namespace TalteRia
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
                 // The inverse transpose writes the native column-major result into a's rows.
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         a[dimidx, dim1idx] = di_a[dim1idx, dimidx];
@@ -1573,9 +1573,9 @@ namespace TalteRia
 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         a[dimidx, dim1idx] = di_a[dim1idx, dimidx];
@@ -1691,9 +1691,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         di_a[dim1idx, dimidx] = a[dimidx, dim1idx];
@@ -1830,9 +1830,9 @@ namespace TalteRia
             // Check for dimensions of if !(a.Length == 0) 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         di_a[dim1idx, dimidx] = a[dimidx, dim1idx];
@@ -2009,9 +2009,9 @@ namespace TalteRia
 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         a[dimidx, dim1idx] = di_a[dim1idx, dimidx];
@@ -2162,9 +2162,9 @@ namespace TalteRia
 
             if (a.GetLength(0) > 0 && a.GetLength(1) > 0)
             {
-                for (int dimidx = 0; dimidx < (int)(lda); dimidx++)
+                for (int dimidx = 0; dimidx < lda; dimidx++)
                 {
-                    for (int dim1idx = 0; dim1idx < (int)((n)); dim1idx++)
+                    for (int dim1idx = 0; dim1idx < (n); dim1idx++)
                     {
                         /*  Remapping idx selon cs  */
                         a[dimidx, dim1idx] = di_a[dim1idx, dimidx];

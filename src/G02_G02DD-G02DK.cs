@@ -190,13 +190,13 @@ if (q.Length !=0 || ip + 1 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimq < (int)ip + 1)
+	if (sizeOfSecondDimq < ip + 1)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -231,7 +231,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 // and are not sent to native code.
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 1; j++)
+	for(int j = 0; j < ip + 1; j++)
 	{
 		tmp_q[j, i] = q[i, j];
 	}
@@ -539,7 +539,7 @@ if (q.Length !=0 || ip + 2 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
@@ -547,7 +547,7 @@ if (q.Length !=0 || ip + 2 != 1)
 	}
 	// Two extra columns are always required, one for the dependent variable and one for the
 	// weights, even when the weights are not used.
-	if (sizeOfSecondDimq < (int)ip + 2)
+	if (sizeOfSecondDimq < ip + 2)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -576,7 +576,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 {
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 2; j++)
+	for(int j = 0; j < ip + 2; j++)
 	{
 		tmp_G02DEFT_q[j, i] = q[i, j];
 	}
@@ -648,13 +648,13 @@ if (q.Length !=0 || ip + 2 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimq < (int)ip + 2)
+	if (sizeOfSecondDimq < ip + 2)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -680,7 +680,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 {
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 2; j++)
+	for(int j = 0; j < ip + 2; j++)
 	{
 		q[i, j] = tmp_G02DEFT_q[j, i];
 	}
@@ -778,13 +778,13 @@ if (q.Length !=0 || ip + 1 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimq < (int)ip + 1)
+	if (sizeOfSecondDimq < ip + 1)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -813,7 +813,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 {
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 1; j++)
+	for(int j = 0; j < ip + 1; j++)
 	{
 		tmp_q[j, i] = q[i, j];
 	}
@@ -882,13 +882,13 @@ if (q.Length !=0 || ip + 1 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimq < (int)ip + 1)
+	if (sizeOfSecondDimq < ip + 1)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -914,7 +914,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 {
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 1; j++)
+	for(int j = 0; j < ip + 1; j++)
 	{
 		q[i, j] = tmp_q[j, i];
 	}
@@ -1170,13 +1170,13 @@ if (q.Length !=0 || ip + 1 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimq < (int)ip + 1)
+	if (sizeOfSecondDimq < ip + 1)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -1205,7 +1205,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 {
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 1; j++)
+	for(int j = 0; j < ip + 1; j++)
 	{
 		tmp_q[j, i] = q[i, j];
 	}
@@ -1279,13 +1279,13 @@ if (q.Length !=0 || ip + 1 != 1)
 
 	int sizeOfFirstDimq = q.GetLength(0);
 	int sizeOfSecondDimq = q.GetLength(1);
-	if (sizeOfFirstDimq < (int)ldq)
+	if (sizeOfFirstDimq < ldq)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimq < (int)ip + 1)
+	if (sizeOfSecondDimq < ip + 1)
 	{
 		throw new ZentaraException("Invalid dimension for array q : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -1309,7 +1309,7 @@ if(q.GetLength(0) > 0 && q.GetLength(1) > 0)
 {
 for(int i = 0; i < ldq; i++)
 {
-	for(int j = 0; j < (int)ip + 1; j++)
+	for(int j = 0; j < ip + 1; j++)
 	{
 		q[i, j] = tmp_q[j, i];
 	}
@@ -1467,13 +1467,13 @@ if (c.Length !=0 || iconst != 1)
 
 	int sizeOfFirstDimc = c.GetLength(0);
 	int sizeOfSecondDimc = c.GetLength(1);
-	if (sizeOfFirstDimc < (int)ldc)
+	if (sizeOfFirstDimc < ldc)
 	{
 		throw new ZentaraException("Invalid dimension for array c : " +
 		"Supplied value for the first dimension is less than the required value "
 		, -4000);
 	}
-	if (sizeOfSecondDimc < (int)iconst)
+	if (sizeOfSecondDimc < iconst)
 	{
 		throw new ZentaraException("Invalid dimension for array c : " +
 		"Supplied value for the second dimension is less than the required value "
@@ -1503,7 +1503,7 @@ if(c.GetLength(0) > 0 && c.GetLength(1) > 0)
 {
 for(int i = 0; i < ldc; i++)
 {
-	for(int j = 0; j < (int)iconst; j++)
+	for(int j = 0; j < iconst; j++)
 	{
 		tmp_c[j, i] = c[i, j];
 	}

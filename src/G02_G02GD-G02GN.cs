@@ -99,7 +99,7 @@ namespace TalteRia
 			try
 			{
 				byte[] errbuf = new byte[200];
-				Int32 errbuf_len = (Int32)200;
+				Int32 errbuf_len = 200;
 
 				// Only the first character of each option string is passed, upper-cased, so
 				// "logit" and "L" select the same option; an empty string becomes a single space
@@ -165,11 +165,11 @@ namespace TalteRia
 					// C# arrays are row-major, so the caller's x[j, k] must be moved to tmpx[k, j]
 					// for the native code to see element (j, k) at offset k*limx + j. With n = 3
 					// and m = 2, x[2, 1] lands in tmpx[1, 2], at offset 1*3 + 2 = 5.
-					for (int j = 0; j < (int)(limx); j++)
+					for (int j = 0; j < limx; j++)
 					{
 						// Only the first m columns are copied, so extra columns in x are ignored;
 						// the size checks above make sure at least n rows and m columns exist.
-						for (int k = 0; k < (int)(m); k++)
+						for (int k = 0; k < m; k++)
 						{
 							tmpx[k, j] = x[j, k];
 						}
@@ -202,9 +202,9 @@ namespace TalteRia
 				// write it; the same zero-size guard as for x applies.
 				if (v.GetLength(0) > 0 && v.GetLength(1) > 0)
 				{
-					for (int j = 0; j < (int)(limv); j++)
+					for (int j = 0; j < limv; j++)
 					{
-						for (int k = 0; k < (int)(ip + 7); k++)
+						for (int k = 0; k < ip + 7; k++)
 						{
 							// v holds ip + 7 columns per observation. With ip = 2, each of the n
 							// rows carries 9 values, and tmpv is laid out as 9 blocks of n.
@@ -357,9 +357,9 @@ namespace TalteRia
 				// last state.
 				if (v.GetLength(0) > 0 && v.GetLength(1) > 0)
 				{
-					for (int j = 0; j < (int)(limv); j++)
+					for (int j = 0; j < limv; j++)
 					{
-						for (int k = 0; k < (int)(ip + 7); k++)
+						for (int k = 0; k < ip + 7; k++)
 						{
 							v[j, k] = tmpv[k, j];
 						}
@@ -420,7 +420,7 @@ namespace TalteRia
 			try
 			{
 				byte[] errbuf = new byte[200];
-				Int32 errbuf_len = (Int32)200;
+				Int32 errbuf_len = 200;
 
 				Int32 sorder = 1;
 
@@ -456,9 +456,9 @@ namespace TalteRia
 				// back.
 				if (v.GetLength(0) > 0 && v.GetLength(1) > 0)
 				{
-					for (int j = 0; j < (int)(limv); j++)
+					for (int j = 0; j < limv; j++)
 					{
-						for (int k = 0; k < (int)(ip + 7); k++)
+						for (int k = 0; k < ip + 7; k++)
 						{
 							tmpv[k, j] = v[j, k];
 						}
@@ -489,9 +489,9 @@ namespace TalteRia
 				Double[,] tmpc = new Double[iconst, limc];
 				if (c.GetLength(0) > 0 && c.GetLength(1) > 0)
 				{
-					for (int j = 0; j < (int)(limc); j++)
+					for (int j = 0; j < limc; j++)
 					{
-						for (int k = 0; k < (int)(iconst); k++)
+						for (int k = 0; k < iconst; k++)
 						{
 							// Same row-major to column-major move as for v. With ip = 3 and iconst
 							// = 1, c[2, 0] goes to tmpc[0, 2].
@@ -627,7 +627,7 @@ namespace TalteRia
 			try
 			{
 				byte[] errbuf = new byte[200];
-				Int32 errbuf_len = (Int32)200;
+				Int32 errbuf_len = 200;
 
 				Int32 sorder = 1;
 
@@ -660,9 +660,9 @@ namespace TalteRia
 				Double[,] tmpv = new Double[ip + 7, limv];
 				if (v.GetLength(0) > 0 && v.GetLength(1) > 0)
 				{
-					for (int j = 0; j < (int)(limv); j++)
+					for (int j = 0; j < limv; j++)
 					{
-						for (int k = 0; k < (int)(ip + 7); k++)
+						for (int k = 0; k < ip + 7; k++)
 						{
 							tmpv[k, j] = v[j, k];
 						}

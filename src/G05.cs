@@ -74,51 +74,51 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
-		    int lstate = (int) 0;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
+		    int lstate = 0;
 		    // The state array is sized here from genid before the native call, so each branch must
 		    // match the length the native initializer expects for that generator; a value that is
 		    // too small comes back as ifail 4.
 		    if(genid == 1) {
-                lstate = (int)17;
+                lstate = 17;
 
 		        }
 		    else if(genid == 2) {
-		        lstate = (int) 21;
+		        lstate = 21;
 
 		        }
 		    else if(genid == 3) {
-            lstate = (int) 633;
+            lstate = 633;
              
 
 		        }
 		    else if(genid == 4) {
-		        lstate = (int) 29;
+		        lstate = 29;
 
 		        }
-		    else if(genid == 5 && (subid > (int) 0)) {
+		    else if(genid == 5 && (subid > 0)) {
 		        // For genid 5 with a positive subid, the length grows with both parts of subid:
 		        // subid 2003 gives (3+1)*(2+1)+9 = 21, max(21,14) = 21, plus 3 = 24 ints; subid 1
 		        // gives (1+1)*(0+1)+9 = 11, raised to 14, plus 3 = 17.
-		        lstate = (int) System.Math.Max((int) ((subid%(int) 1000+(int) 1)*((int) subid/(int) 1000+(int) 1))+(int) 9 , (int) 14) + (int) 3;
+		        lstate = System.Math.Max((subid % 1000 + 1) * (subid / 1000 + 1) + 9, 14) + 3;
 		        }
 		    else if(genid == 5) {
-		        lstate = (int) 34;
+		        lstate = 34;
 
 		        }
 		    else if(genid == 6) {
-		        lstate = (int) 58;
+		        lstate = 58;
 
 		        }
 		    else {
-		        lstate = (int) 0;
+		        lstate = 0;
 
 		        }
 
 		    // A fresh array replaces whatever the caller passed in, so the caller's reference
 		    // always points at the newly sized state after this method returns.
-		    state = new int[(int)lstate];
+		    state = new int[lstate];
 
 		    // Call to the nagf function
 		    ifail=1;
@@ -255,17 +255,17 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
 
 		    // Input/Output state.
-		    int[] state= (int[])g05state.state;
+		    int[] state= g05state.state;
 		    // Reading element 0 makes an empty or null state fail here with an exception, reported
 		    // as ifail -9000, before the native call is made.
-		    int __orig_state = (int) state[0];
+		    int __orig_state = state[0];
 		    // lstate is taken from the current array length, so the state must have been created
 		    // at the size the initializer chose.
-		    int lstate = (int) g05state.state.Length;
+		    int lstate = g05state.state.Length;
 
 		    // Call to the nagf function
 		    ifail=1;
@@ -379,15 +379,15 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
 
 		    // Input/Output state.
-		    int[] state= (int[])g05state.state;
+		    int[] state= g05state.state;
 		    // Element 0 is read first so that a missing or empty state fails here, in managed
 		    // code, with ifail -9000.
-		    int __orig_state = (int) state[0];
-		    int lstate = (int) g05state.state.Length;
+		    int __orig_state = state[0];
+		    int lstate = g05state.state.Length;
 
 		    // Call to the nagf function
 		    ifail=1;
@@ -503,17 +503,17 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
 
 		    // Input/Output state.
-		    int[] state= (int[])g05state.state;
+		    int[] state= g05state.state;
 		    // As in the other methods, an empty state array throws here and is reported as ifail
 		    // -9000.
-		    int __orig_state = (int) state[0];
+		    int __orig_state = state[0];
 		    // GetLength(0) on a one-dimensional array equals its Length, so lstate is the full
 		    // state size.
-		    int lstate = (int) state.GetLength(0);
+		    int lstate = state.GetLength(0);
 
 		    // Call to the nagf function
 		    ifail=1;
@@ -623,14 +623,14 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
 
 		    // Input/Output state.
-		    int[] state= (int[])g05state.state;
+		    int[] state= g05state.state;
 		    // A state with no elements fails on this read before the native call is made.
-		    int __orig_state = (int) state[0];
-		    int lstate = (int) g05state.state.Length;
+		    int __orig_state = state[0];
+		    int lstate = g05state.state.Length;
 
 		    // Call to the nagf function
 		    ifail=1;
@@ -737,14 +737,14 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
 
 		    // Input/Output state.
-		    int[] state= (int[])g05state.state;
+		    int[] state= g05state.state;
 		    // A state with no elements fails on this read, before the sampling call is made.
-		    int __orig_state = (int) state[0];
-		    int lstate = (int) g05state.state.Length;
+		    int __orig_state = state[0];
+		    int lstate = g05state.state.Length;
 
 		    // Call to the nagf function
 		    ifail=1;
@@ -935,8 +935,8 @@ namespace TalteRia {
 		    ifail = 0;
 		    try
 		    {
-		    byte[] errbuf=new byte[(int) 200];
-		    int errbuf_len = (int) 200;
+		    byte[] errbuf=new byte[200];
+		    int errbuf_len = 200;
 
 		    // The native routine takes a single character; an empty string is sent as a blank so
 		    // that the native check reports it as an invalid dist with ifail 1.
@@ -952,22 +952,22 @@ namespace TalteRia {
 		    }
 
 		    // Input/Output state.
-		    int[] state= (int[])g05state.state;
+		    int[] state= g05state.state;
 		    // Reading element 0 makes an empty state fail here, before any buffers are built.
-		    int __orig_state = (int) state[0];
+		    int __orig_state = state[0];
 
 		    // Post process Byte-string pointer arguments
 		    // Initialise 1-D array with space for 1
-		    byte[] dist_byte_array=new byte[(int) 1];
-		    byte[] dist_byte=ZentaraUtils.GetByteArrayFromString(dist,(int) 1,dist_byte_array);
+		    byte[] dist_byte_array=new byte[1];
+		    byte[] dist_byte=ZentaraUtils.GetByteArrayFromString(dist, 1, dist_byte_array);
 		    // lr is the caller's r length; when r is too short the native routine reports ifail 12
 		    // together with the minimum length it needs.
-		    int lr = (int) r.GetLength(0);
-		    int lstate = (int) g05state.state.Length;
+		    int lr = r.GetLength(0);
+		    int lstate = g05state.state.Length;
 		    // The bool is sent as an int because the native signature takes fcall as an integer
 		    // flag.
 		    int fcall_boolean_int = ZentaraUtils.getIntValFromBool(fcall);
-		    int dist_len = (int) 1;
+		    int dist_len = 1;
 
 		    // Call to the nagf function
 		    ifail=1;

@@ -159,19 +159,19 @@ namespace TalteRia
             if (ifailString == "99990" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, l = {0}.
- Constraint: l >= 1.",(object)matchedElements[3].Value);
+ Constraint: l >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99991" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, px = {0}, mw = {1} and
  nx = {2}.
- Constraint: if pw > 1.0, mw = nx.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if pw > 1.0, mw = nx.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99992" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, px = {0}, mw = {1} and
  nx = {2}.
- Constraint: if pw < 0.0, mw = nx.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if pw < 0.0, mw = nx.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99984" && index == 3 && ifail == 5)
             {
@@ -181,7 +181,7 @@ namespace TalteRia
             else if (ifailString == "99993" && index == 5 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0} and nx = {1}.
- Constraint: mw <= nx.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: mw <= nx.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99985" && index == 3 && ifail == 4)
             {
@@ -192,7 +192,7 @@ Consult the values in xg and stats."
             else if (ifailString == "99994" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0}.
- Constraint: mw >= 1.",(object)matchedElements[3].Value);
+ Constraint: mw >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99986" && index == 3 && ifail == 3)
             {
@@ -202,42 +202,42 @@ Consult the values in xg and stats."
             else if (ifailString == "99995" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, px = {0}.
- Constraint: px <= 1.0.",(object)matchedElements[3].Value);
+ Constraint: px <= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99987" && index == 4 && ifail == 2)
             {
               str1 = string.Format(@"kc has a prime factor exceeding 19, or more than
-20 prime factors (counting repetitions): kc = {0}.",(object)matchedElements[3].Value);
+20 prime factors (counting repetitions): kc = {0}.", matchedElements[3].Value);
             }
             else if (ifailString == "99996" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, px = {0}.
- Constraint: px >= 0.0.",(object)matchedElements[3].Value);
+ Constraint: px >= 0.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99988" && index == 5 && ifail == 2)
             {
               str1 = string.Format(@"On entry, kc is not a multiple of l:
- kc = {0} and l = {1}.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ kc = {0} and l = {1}.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99997" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mtx = {0}.
- Constraint: mtx <= 2.",(object)matchedElements[3].Value);
+ Constraint: mtx <= 2.", matchedElements[3].Value);
             }
             else if (ifailString == "99989" && index == 5 && ifail == 2)
             {
               str1 = string.Format(@"On entry, kc = {0} and nx = {1}.
- Constraint: kc >= (2* nx).",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: kc >= (2* nx).", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99998" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mtx = {0}.
- Constraint: mtx >= 0.",(object)matchedElements[3].Value);
+ Constraint: mtx >= 0.", matchedElements[3].Value);
             }
             else if (ifailString == "99999" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, nx = {0}.
- Constraint: nx >= 1.",(object)matchedElements[3].Value);
+ Constraint: nx >= 1.", matchedElements[3].Value);
             }
           }
           

@@ -211,31 +211,31 @@ namespace TalteRia
             // table matched on code, token count and ifail together.
             if (ifailString == "99990" && index == 4 && ifail == 1)
             {
-              str1 = string.Format(@"On entry, ic = 0 and mtxy != 0 , 1 , 2: mtxy = {0}.",(object)matchedElements[3].Value);
+              str1 = string.Format(@"On entry, ic = 0 and mtxy != 0 , 1 , 2: mtxy = {0}.", matchedElements[3].Value);
             }
             else if (ifailString == "99982" && index == 4 && ifail == 3)
             {
               str1 = string.Format(@"l has a prime factor exceeding 19, or more than
-20 prime factors (counting repetitions): l = {0}.",(object)matchedElements[3].Value);
+20 prime factors (counting repetitions): l = {0}.", matchedElements[3].Value);
             }
             else if (ifailString == "99991" && index == 4 && ifail == 1)
             {
-              str1 = string.Format(@"On entry, ic = 0 and mtxy != 0 , 1 , 2: mtxy = {0}.",(object)matchedElements[3].Value);
+              str1 = string.Format(@"On entry, ic = 0 and mtxy != 0 , 1 , 2: mtxy = {0}.", matchedElements[3].Value);
             }
             else if (ifailString == "99983" && index == 4 && ifail == 2)
             {
               str1 = string.Format(@"kc has a prime factor exceeding 19, or more than
-20 prime factors (counting repetitions): kc = {0}.",(object)matchedElements[3].Value);
+20 prime factors (counting repetitions): kc = {0}.", matchedElements[3].Value);
             }
             else if (ifailString == "99992" && index == 5 && ifail == 1)
             {
               str1 = string.Format(@"On entry, nc = {0} and nxy = {1}.
- Constraint: nc <= nxy.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: nc <= nxy.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99984" && index == 5 && ifail == 3)
             {
               str1 = string.Format(@"On entry, l = {0} and mw = {1}.
- Constraint: l >= (2* mw - 1).",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: l >= (2* mw - 1).", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99993" && index == 6 && ifail == 1)
             {
@@ -243,66 +243,66 @@ namespace TalteRia
               // buffer splits into 6 tokens, with the values at indices 3, 4 and 5.
               str1 = string.Format(@"On entry, nc = {0}, mw = {1} and
  ish = {2}.
- Constraint: nc >= mw + Math.Abs( ish) .",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: nc >= mw + Math.Abs( ish) .", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99985" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, ic = {0}, nxyg = {1} and
  l = {2}.
- Constraint: if ic != 0, nxyg >= l.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if ic != 0, nxyg >= l.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99994" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0}, ish = {1} and
  nxy = {2}.
- Constraint: mw + Math.Abs( ish) <= nxy.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: mw + Math.Abs( ish) <= nxy.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99986" && index == 6 && ifail == 2)
             {
               str1 = string.Format(@"On entry, kc = {0}, nxy = {1} and
  nc = {2}.
- Constraint: if ic = 0, kc >= nxy + nc.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if ic = 0, kc >= nxy + nc.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99995" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0}.
- Constraint: mw >= 1.",(object)matchedElements[3].Value);
+ Constraint: mw >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99987" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, nxyg = {0}, kc = {1} and
  l = {2}.
- Constraint: if ic = 0, nxyg >= Math.Max( kc, l).",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if ic = 0, nxyg >= Math.Max( kc, l).", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99996" && index == 5 && ifail == 1)
             {
               str1 = string.Format(@"On entry, ish = {0} and mw = {1}.
- Constraint: Math.Abs( ish) <= mw.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: Math.Abs( ish) <= mw.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99988" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, pxy = {0}.
- Constraint: if ic = 0, pxy <= 1.0.",(object)matchedElements[3].Value);
+ Constraint: if ic = 0, pxy <= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99997" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0}.
- Constraint: mw >= 1.",(object)matchedElements[3].Value);
+ Constraint: mw >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99989" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, pxy = {0}.
- Constraint: if ic = 0, pxy >= 0.0.",(object)matchedElements[3].Value);
+ Constraint: if ic = 0, pxy >= 0.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99998" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, iw = {0}.
- Constraint: iw = 1 , 2 , 3 , 4.",(object)matchedElements[3].Value);
+ Constraint: iw = 1 , 2 , 3 , 4.", matchedElements[3].Value);
             }
             else if (ifailString == "99999" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, nxy = {0}.
- Constraint: nxy >= 1.",(object)matchedElements[3].Value);
+ Constraint: nxy >= 1.", matchedElements[3].Value);
             }
           }
           

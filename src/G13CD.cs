@@ -175,24 +175,24 @@ namespace TalteRia
             if (ifailString == "99990" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, l = {0}.
- Constraint: l >= 1.",(object)matchedElements[3].Value);
+ Constraint: l >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99991" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, pxy = {0}, mw = {1} and
  nxy = {2}.
- Constraint: if pw > 1.0, mw = nxy.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if pw > 1.0, mw = nxy.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99992" && index == 6 && ifail == 1)
             {
               str1 = string.Format(@"On entry, pxy = {0}, mw = {1} and
  nxy = {2}.
- Constraint: if pw < 0.0, mw = nxy.",(object)matchedElements[3].Value,(object)matchedElements[4].Value,(object)matchedElements[5].Value);
+ Constraint: if pw < 0.0, mw = nxy.", matchedElements[3].Value, matchedElements[4].Value, matchedElements[5].Value);
             }
             else if (ifailString == "99993" && index == 5 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0} and nxy = {1}.
- Constraint: mw <= nxy.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: mw <= nxy.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99985" && index == 3 && ifail == 3)
             {
@@ -202,54 +202,54 @@ namespace TalteRia
             else if (ifailString == "99994" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mw = {0}.
- Constraint: mw >= 1.",(object)matchedElements[3].Value);
+ Constraint: mw >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99986" && index == 4 && ifail == 2)
             {
               str1 = string.Format(@"kc has a prime factor exceeding 19, or more than
-20 prime factors (counting repetitions): kc = {0}.",(object)matchedElements[3].Value);
+20 prime factors (counting repetitions): kc = {0}.", matchedElements[3].Value);
             }
             else if (ifailString == "99995" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, pxy = {0}.
- Constraint: pxy <= 1.0.",(object)matchedElements[3].Value);
+ Constraint: pxy <= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99987" && index == 5 && ifail == 2)
             {
               str1 = string.Format(@"On entry, kc is not a multiple of l:
- kc = {0} and l = {1}.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ kc = {0} and l = {1}.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99996" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, pxy = {0}.
- Constraint: pxy >= 0.0.",(object)matchedElements[3].Value);
+ Constraint: pxy >= 0.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99988" && index == 5 && ifail == 2)
             {
               str1 = string.Format(@"On entry, kc = {0} and nxy = {1}.
- Constraint: kc >= (2* nxy).",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: kc >= (2* nxy).", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99997" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mtxy = {0}.
- Constraint: mtxy <= 2.",(object)matchedElements[3].Value);
+ Constraint: mtxy <= 2.", matchedElements[3].Value);
             }
             else if (ifailString == "99989" && index == 5 && ifail == 1)
             {
               // The constraint reported here, |ish| < l, is checked in this routine only and not
               // in g13cb.
               str1 = string.Format(@"On entry, ISH = {0} and l = {1}.
- Constraint: Math.Abs( ish) < l.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: Math.Abs( ish) < l.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99998" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, mtxy = {0}.
- Constraint: mtxy >= 0.",(object)matchedElements[3].Value);
+ Constraint: mtxy >= 0.", matchedElements[3].Value);
             }
             else if (ifailString == "99999" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, nxy = {0}.
- Constraint: nxy >= 1.",(object)matchedElements[3].Value);
+ Constraint: nxy >= 1.", matchedElements[3].Value);
             }
           }
           

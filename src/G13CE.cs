@@ -127,27 +127,27 @@ namespace TalteRia
               // The stats[(k)-1] form names stats[k-1] by its 1-based position k; for example
               // stats[(3)-1] is stats[2].
               str1 = string.Format(@"On entry, stats[(3)-1] = {0}.
- Constraint: stats[(3)-1] >= 1.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(3)-1] >= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99996" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(2)-1] = {0}.
- Constraint: stats[(2)-1] <= 1.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(2)-1] <= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99997" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(2)-1] = {0}.
- Constraint: stats[(2)-1] > 0.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(2)-1] > 0.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99998" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(1)-1] = {0}.
- Constraint: stats[(1)-1] >= 3.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(1)-1] >= 3.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99999" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, ng = {0}.
- Constraint: ng >= 1.",(object)matchedElements[3].Value);
+ Constraint: ng >= 1.", matchedElements[3].Value);
             }
             else if (index == 3 && ifail == -999)
             {

@@ -123,12 +123,12 @@ namespace TalteRia
             else if (ifailString == "99998" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(1)-1] = {0}.
- Constraint: stats[(1)-1] >= 3.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(1)-1] >= 3.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99999" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, ng = {0}.
- Constraint: ng >= 1.",(object)matchedElements[3].Value);
+ Constraint: ng >= 1.", matchedElements[3].Value);
             }
             else if (index == 3 && ifail == -999)
             {

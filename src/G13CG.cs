@@ -130,22 +130,22 @@ namespace TalteRia
               // For this call ng must equal l / 2 + 1 in integer division; for example l = 64
               // needs ng = 33.
               str1 = string.Format(@"On entry, ng = {0} and l = {1}.
- Constraint: ng = l / 2 + 1.",(object)matchedElements[3].Value,(object)matchedElements[4].Value);
+ Constraint: ng = l / 2 + 1.", matchedElements[3].Value, matchedElements[4].Value);
             }
             else if (ifailString == "99994" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, n = {0}.
- Constraint: n >= 1.",(object)matchedElements[3].Value);
+ Constraint: n >= 1.", matchedElements[3].Value);
             }
             else if (ifailString == "99995" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(3)-1] = {0}.
- Constraint: stats[(3)-1] >= 1.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(3)-1] >= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99996" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(2)-1] = {0}.
- Constraint: stats[(2)-1] <= 1.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(2)-1] <= 1.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99988" && index == 3 && ifail == 6)
             {
@@ -156,7 +156,7 @@ namespace TalteRia
             else if (ifailString == "99997" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(2)-1] = {0}.
- Constraint: stats[(2)-1] > 0.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(2)-1] > 0.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99989" && index == 3 && ifail == 5)
             {
@@ -166,12 +166,12 @@ namespace TalteRia
             else if (ifailString == "99998" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, stats[(1)-1] = {0}.
- Constraint: stats[(1)-1] >= 3.0.",(object)matchedElements[3].Value);
+ Constraint: stats[(1)-1] >= 3.0.", matchedElements[3].Value);
             }
             else if (ifailString == "99999" && index == 4 && ifail == 1)
             {
               str1 = string.Format(@"On entry, ng = {0}.
- Constraint: ng >= 1.",(object)matchedElements[3].Value);
+ Constraint: ng >= 1.", matchedElements[3].Value);
             }
           }
           

@@ -544,7 +544,7 @@ namespace TalteRia
 					errbuf_len, 
 					ref ifail );
 				// Sizes mwa from the second call, truncating the double-to-int value as for wa.
-				imwa = (int)mwa[0];
+				imwa = mwa[0];
 				mwa = new int[imwa];
 				int icont = 0;
 				iwa_local = icont;

@@ -432,7 +432,7 @@ namespace TalteRia
 		        maxid = 0;
 		        // maxid is at least 1, so delta keeps a nonzero second dimension even when every
 		        // id entry is zero.
-		        maxid = (int) (System.Math.Max(1, ntr));
+		        maxid = System.Math.Max(1, ntr);
 		        w_copy_dim2 = n - ntr;
 		        // This length check runs after tr has already been converted, so a short tr may
 		        // fail inside the conversion first and be reported as -9000 instead of -5000.

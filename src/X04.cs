@@ -27,7 +27,7 @@ namespace TalteRia {
 		public static void x04ca(string matrix, string diag, int m, int n, double[,] a, string title, out int ifail) {
 			// ifail is set before the try so the out parameter is assigned on every path,
 			// including the catch blocks.
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -49,7 +49,7 @@ namespace TalteRia {
 				diag = diag.Substring(0, 1).ToUpper();
 			}
 			int matrix_len;
-			matrix_len = (int)1;
+			matrix_len = 1;
 			
 			
 			
@@ -61,7 +61,7 @@ namespace TalteRia {
 			matrix_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(matrix, 1, matrix_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -81,9 +81,9 @@ namespace TalteRia {
 			int lda;
 			// m = 0 still gives lda = 1, because the leading dimension passed across must be at
 			// least 1.
-			lda = (int) Math.Max(1, m);
+			lda = Math.Max(1, m);
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			double[,] a_minCol;
 			a_minCol = null;
 			// When a is empty and n is at most 1, the shape checks are skipped. This lets a caller
@@ -124,20 +124,20 @@ namespace TalteRia {
 			
 			int nout1;
 			// This fixed 1 goes in the sorder position of the entry point.
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int matrix_len1;
-			matrix_len1 = (int) matrix_len;
+			matrix_len1 = matrix_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			int nrec1;
 			// This fixed 6 goes in the nout position of the entry point.
-			nrec1 = (int) 6;
+			nrec1 = 6;
 			// ifail is set to 1 just before the call and passed by reference. Whatever value the
 			// native routine leaves in it is what this method reports.
 			ifail = 1;
-			X04CAFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, (double[,]) a_minCol, ref lda, title_byteArrayMarshaller, title_len1, ref nrec1, errbuf, errbuf_len, ref ifail);
+			X04CAFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, a_minCol, ref lda, title_byteArrayMarshaller, title_len1, ref nrec1, errbuf, errbuf_len, ref ifail);
 			// A zero ifail means success, so nothing is printed and the out value stays 0.
 			if (ifail != 0) {
 				System.String strMessageAux;
@@ -243,7 +243,7 @@ namespace TalteRia {
 		///X04CBFT prints a real two-dimensional array using a user-specifiable format.
 		/// </summary>
 		public static void x04cb(string matrix, string diag, int m, int n, double[,] a, string form, string title, string labrow, string[] rlabs, string labcol, string[] clabs, int ncols, int indent, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -274,7 +274,7 @@ namespace TalteRia {
 				labcol = labcol.Substring(0, 1).ToUpper();
 			}
 			int matrix_len;
-			matrix_len = (int)1;
+			matrix_len = 1;
 			
 			
 			
@@ -284,7 +284,7 @@ namespace TalteRia {
 			matrix_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(matrix, 1, matrix_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -318,21 +318,21 @@ namespace TalteRia {
 			labcol_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(labcol, 1, labcol_byteArray);
 			
 			int lda;
-			lda = (int) Math.Max(1, m);
+			lda = Math.Max(1, m);
 			int form_len;
-			form_len = (int) form.Length;
+			form_len = form.Length;
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			int labrow_len;
-			labrow_len = (int) 1;
+			labrow_len = 1;
 			int rlabs_element_len;
 			// Every label is padded to the length of the longest one, so each label goes to the
 			// native side as a fixed-width field.
-			rlabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
+			rlabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
 			int labcol_len;
-			labcol_len = (int) 1;
+			labcol_len = 1;
 			int clabs_element_len;
-			clabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
+			clabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
 			
 			int numOfRowsOrColumnsForByteArray;
 			numOfRowsOrColumnsForByteArray = 0;
@@ -397,29 +397,29 @@ namespace TalteRia {
 			}
 			
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int matrix_len1;
-			matrix_len1 = (int) matrix_len;
+			matrix_len1 = matrix_len;
 			int form_len1;
-			form_len1 = (int) form_len;
+			form_len1 = form_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			int labrow_len1;
-			labrow_len1 = (int) labrow_len;
+			labrow_len1 = labrow_len;
 			int rlabs_element_len1;
-			rlabs_element_len1 = (int) rlabs_element_len;
+			rlabs_element_len1 = rlabs_element_len;
 			int labcol_len1;
-			labcol_len1 = (int) labcol_len;
+			labcol_len1 = labcol_len;
 			int clabs_element_len1;
-			clabs_element_len1 = (int) clabs_element_len;
+			clabs_element_len1 = clabs_element_len;
 			int nrec1;
-			nrec1 = (int) 6;
+			nrec1 = 6;
 			ifail = 1;
 			// ncols and indent are passed by reference unchanged. Their limits are enforced only
 			// on the native side, and those failures come back as ifail 7.
-			X04CBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, (double[,]) a_minCol, ref lda, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
+			X04CBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, a_minCol, ref lda, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";
@@ -529,7 +529,7 @@ namespace TalteRia {
 		/// routine reads.
 		/// </summary>
 		public static void x04cb(string matrix, string diag, int m, int n, double[] a, string form, string title, string labrow, string[] rlabs, string labcol, string[] clabs, int ncols, int indent, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -558,7 +558,7 @@ namespace TalteRia {
 				labcol = labcol.Substring(0, 1).ToUpper();
 			}
 			int matrix_len;
-			matrix_len = (int)1;
+			matrix_len = 1;
 			
 			
 			
@@ -568,7 +568,7 @@ namespace TalteRia {
 			matrix_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(matrix, 1, matrix_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -602,19 +602,19 @@ namespace TalteRia {
 			labcol_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(labcol, 1, labcol_byteArray);
 			
 			int lda;
-			lda = (int) Math.Max(1, m);
+			lda = Math.Max(1, m);
 			int form_len;
-			form_len = (int) form.Length;
+			form_len = form.Length;
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			int labrow_len;
-			labrow_len = (int) 1;
+			labrow_len = 1;
 			int rlabs_element_len;
-			rlabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
+			rlabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
 			int labcol_len;
-			labcol_len = (int) 1;
+			labcol_len = 1;
 			int clabs_element_len;
-			clabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
+			clabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
 			
 			int numOfRowsOrColumnsForByteArray;
 			numOfRowsOrColumnsForByteArray = 0;
@@ -652,29 +652,29 @@ namespace TalteRia {
 			
 			
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int matrix_len1;
-			matrix_len1 = (int) matrix_len;
+			matrix_len1 = matrix_len;
 			int form_len1;
-			form_len1 = (int) form_len;
+			form_len1 = form_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			int labrow_len1;
-			labrow_len1 = (int) labrow_len;
+			labrow_len1 = labrow_len;
 			int rlabs_element_len1;
-			rlabs_element_len1 = (int) rlabs_element_len;
+			rlabs_element_len1 = rlabs_element_len;
 			int labcol_len1;
-			labcol_len1 = (int) labcol_len;
+			labcol_len1 = labcol_len;
 			int clabs_element_len1;
-			clabs_element_len1 = (int) clabs_element_len;
+			clabs_element_len1 = clabs_element_len;
 			int nrec1;
-			nrec1 = (int) 6;
+			nrec1 = 6;
 			ifail = 1;
 			// The flat array goes across directly. No managed copy is made, unlike the rectangular
 			// overload.
-			X04CBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, (double[]) a, ref lda, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
+			X04CBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, a, ref lda, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";
@@ -781,7 +781,7 @@ namespace TalteRia {
 		///X04CCFT prints a real triangular matrix stored in packed form.
 		/// </summary>
 		public static void x04cc(string uplo, string diag, int n, double[] a, string title, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -802,7 +802,7 @@ namespace TalteRia {
 				diag = diag.Substring(0, 1).ToUpper();
 			}
 			int uplo_len;
-			uplo_len = (int)1;
+			uplo_len = 1;
 			
 			
 			
@@ -812,7 +812,7 @@ namespace TalteRia {
 			uplo_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(uplo, 1, uplo_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -828,20 +828,20 @@ namespace TalteRia {
 			title_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(title, title.Length, title_byteArray);
 			
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			// This routine takes no nout argument, so only the sorder value of 1 is set.
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int uplo_len1;
-			uplo_len1 = (int) uplo_len;
+			uplo_len1 = uplo_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			ifail = 1;
 			// n is the matrix order. The packed a holds the triangle column by column on the
 			// native side, and its length is not checked here.
-			X04CCFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, uplo_byteArrayMarshaller, uplo_len1, diag_byteArrayMarshaller, diag_len1, ref n, (double[]) a, title_byteArrayMarshaller, title_len1, errbuf, errbuf_len, ref ifail);
+			X04CCFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, uplo_byteArrayMarshaller, uplo_len1, diag_byteArrayMarshaller, diag_len1, ref n, a, title_byteArrayMarshaller, title_len1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";
@@ -911,7 +911,7 @@ namespace TalteRia {
 		///X04CEFT prints a real rectangular band matrix stored in packed form.
 		/// </summary>
 		public static void x04ce(int m, int n, int kl, int ku, double[,] a, string title, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -920,7 +920,7 @@ namespace TalteRia {
 			errbuf_len = 200;
 			
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			
 			
 			byte[] title_byteArray;
@@ -931,9 +931,9 @@ namespace TalteRia {
 			int lda;
 			// For kl=1 and ku=2 the leading dimension is 4. Negative kl or ku can make it small or
 			// negative, and the checks below then report -4000 before the native routine sees it.
-			lda = (int) kl + ku + 1;
+			lda = kl + ku + 1;
 			int title_len1;
-			title_len1 = (int) title.Length;
+			title_len1 = title.Length;
 			double[,] a_minCol;
 			a_minCol = null;
 			// Stored columns are min(m + ku, n), at least 1. For m=5, n=10, ku=2 that is 7, so the
@@ -962,7 +962,7 @@ namespace TalteRia {
 			}
 			
 			ifail = 1;
-			X04CEFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, ref m, ref n, ref kl, ref ku, (double[,]) a_minCol, ref lda, title_byteArrayMarshaller, title_len1, errbuf, errbuf_len, ref ifail);
+			X04CEFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, ref m, ref n, ref kl, ref ku, a_minCol, ref lda, title_byteArrayMarshaller, title_len1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";
@@ -1041,7 +1041,7 @@ namespace TalteRia {
 		///X04DAFT prints all or part of a two-dimensional array of complex numbers.
 		/// </summary>
 		public static void x04da(string matrix, string diag, int m, int n, Complex[,] a, string title, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -1060,7 +1060,7 @@ namespace TalteRia {
 				diag = diag.Substring(0, 1).ToUpper();
 			}
 			int matrix_len;
-			matrix_len = (int)1;
+			matrix_len = 1;
 			
 			
 			
@@ -1070,7 +1070,7 @@ namespace TalteRia {
 			matrix_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(matrix, 1, matrix_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -1086,9 +1086,9 @@ namespace TalteRia {
 			title_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(title, title.Length, title_byteArray);
 			
 			int lda;
-			lda = (int) Math.Max(1, m);
+			lda = Math.Max(1, m);
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			Complex[,] a_minCol;
 			a_minCol = null;
 			if (!(a.Length == 0 && Math.Max(1, n) == 1)) {
@@ -1113,17 +1113,17 @@ namespace TalteRia {
 			}
 			
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int matrix_len1;
-			matrix_len1 = (int) matrix_len;
+			matrix_len1 = matrix_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			int nrec1;
-			nrec1 = (int) 6;
+			nrec1 = 6;
 			ifail = 1;
-			X04DAFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, (Complex[,]) a_minCol, ref lda, title_byteArrayMarshaller, title_len1, ref nrec1, errbuf, errbuf_len, ref ifail);
+			X04DAFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, a_minCol, ref lda, title_byteArrayMarshaller, title_len1, ref nrec1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";
@@ -1203,7 +1203,7 @@ namespace TalteRia {
 		///X04DBFT prints a two-dimensional array of complex numbers using a user-specifiable format.
 		/// </summary>
 		public static void x04db(string matrix, string diag, int m, int n, Complex[,] a, string usefrm, string form, string title, string labrow, string[] rlabs, string labcol, string[] clabs, int ncols, int indent, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -1239,7 +1239,7 @@ namespace TalteRia {
 				labcol = labcol.Substring(0, 1).ToUpper();
 			}
 			int matrix_len;
-			matrix_len = (int)1;
+			matrix_len = 1;
 			
 			
 			
@@ -1249,7 +1249,7 @@ namespace TalteRia {
 			matrix_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(matrix, 1, matrix_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -1289,21 +1289,21 @@ namespace TalteRia {
 			labcol_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(labcol, 1, labcol_byteArray);
 			
 			int lda;
-			lda = (int) Math.Max(1, m);
+			lda = Math.Max(1, m);
 			int usefrm_len;
-			usefrm_len = (int) 1;
+			usefrm_len = 1;
 			int form_len;
-			form_len = (int) form.Length;
+			form_len = form.Length;
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			int labrow_len;
-			labrow_len = (int) 1;
+			labrow_len = 1;
 			int rlabs_element_len;
-			rlabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
+			rlabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
 			int labcol_len;
-			labcol_len = (int) 1;
+			labcol_len = 1;
 			int clabs_element_len;
-			clabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
+			clabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
 			
 			int numOfRowsOrColumnsForByteArray;
 			numOfRowsOrColumnsForByteArray = 0;
@@ -1359,31 +1359,31 @@ namespace TalteRia {
 			}
 			
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int matrix_len1;
-			matrix_len1 = (int) matrix_len;
+			matrix_len1 = matrix_len;
 			int form_len1;
-			form_len1 = (int) form_len;
+			form_len1 = form_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			int labrow_len1;
-			labrow_len1 = (int) labrow_len;
+			labrow_len1 = labrow_len;
 			int rlabs_element_len1;
-			rlabs_element_len1 = (int) rlabs_element_len;
+			rlabs_element_len1 = rlabs_element_len;
 			int labcol_len1;
-			labcol_len1 = (int) labcol_len;
+			labcol_len1 = labcol_len;
 			int clabs_element_len1;
-			clabs_element_len1 = (int) clabs_element_len;
+			clabs_element_len1 = clabs_element_len;
 			int usefrm_len1;
-			usefrm_len1 = (int) usefrm_len;
+			usefrm_len1 = usefrm_len;
 			int nrec1;
-			nrec1 = (int) 6;
+			nrec1 = 6;
 			ifail = 1;
 			// usefrm and its length come right after lda, before form, and the order must match
 			// the extern declaration.
-			X04DBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, (Complex[,]) a_minCol, ref lda, usefrm_byteArrayMarshaller, usefrm_len1, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
+			X04DBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, a_minCol, ref lda, usefrm_byteArrayMarshaller, usefrm_len1, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";
@@ -1498,7 +1498,7 @@ namespace TalteRia {
 		/// m), so it must already be in column-major order.
 		/// </summary>
 		public static void x04db(string matrix, string diag, int m, int n, Complex[] a, string usefrm, string form, string title, string labrow, string[] rlabs, string labcol, string[] clabs, int ncols, int indent, out int ifail) {
-			ifail = (int) 0;
+			ifail = 0;
 			byte[] errbuf;
 			int errbuf_len;
 			try {
@@ -1532,7 +1532,7 @@ namespace TalteRia {
 				labcol = labcol.Substring(0, 1).ToUpper();
 			}
 			int matrix_len;
-			matrix_len = (int)1;
+			matrix_len = 1;
 			
 			
 			
@@ -1542,7 +1542,7 @@ namespace TalteRia {
 			matrix_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(matrix, 1, matrix_byteArray);
 			
 			int diag_len;
-			diag_len = (int)1;
+			diag_len = 1;
 			
 			
 			
@@ -1582,21 +1582,21 @@ namespace TalteRia {
 			labcol_byteArrayMarshaller = TalteRia.ZentaraUtils.GetByteArrayFromString(labcol, 1, labcol_byteArray);
 			
 			int lda;
-			lda = (int) Math.Max(1, m);
+			lda = Math.Max(1, m);
 			int usefrm_len;
-			usefrm_len = (int) 1;
+			usefrm_len = 1;
 			int form_len;
-			form_len = (int) form.Length;
+			form_len = form.Length;
 			int title_len;
-			title_len = (int) title.Length;
+			title_len = title.Length;
 			int labrow_len;
-			labrow_len = (int) 1;
+			labrow_len = 1;
 			int rlabs_element_len;
-			rlabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
+			rlabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(rlabs);
 			int labcol_len;
-			labcol_len = (int) 1;
+			labcol_len = 1;
 			int clabs_element_len;
-			clabs_element_len = (int) TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
+			clabs_element_len = TalteRia.ZentaraUtils.GetLengthOfBiggestElementOfStringArray(clabs);
 			
 			int numOfRowsOrColumnsForByteArray;
 			numOfRowsOrColumnsForByteArray = 0;
@@ -1632,31 +1632,31 @@ namespace TalteRia {
 			
 			
 			int nout1;
-			nout1 = (int) 1;
+			nout1 = 1;
 			int diag_len1;
-			diag_len1 = (int) diag_len;
+			diag_len1 = diag_len;
 			int matrix_len1;
-			matrix_len1 = (int) matrix_len;
+			matrix_len1 = matrix_len;
 			int form_len1;
-			form_len1 = (int) form_len;
+			form_len1 = form_len;
 			int title_len1;
-			title_len1 = (int) title_len;
+			title_len1 = title_len;
 			int labrow_len1;
-			labrow_len1 = (int) labrow_len;
+			labrow_len1 = labrow_len;
 			int rlabs_element_len1;
-			rlabs_element_len1 = (int) rlabs_element_len;
+			rlabs_element_len1 = rlabs_element_len;
 			int labcol_len1;
-			labcol_len1 = (int) labcol_len;
+			labcol_len1 = labcol_len;
 			int clabs_element_len1;
-			clabs_element_len1 = (int) clabs_element_len;
+			clabs_element_len1 = clabs_element_len;
 			int usefrm_len1;
-			usefrm_len1 = (int) usefrm_len;
+			usefrm_len1 = usefrm_len;
 			int nrec1;
-			nrec1 = (int) 6;
+			nrec1 = 6;
 			ifail = 1;
 			// No managed copy of a is made here. The native routine reads the caller's array
 			// directly for the duration of the call.
-			X04DBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, (Complex[]) a, ref lda, usefrm_byteArrayMarshaller, usefrm_len1, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
+			X04DBFT(ref nout1, PrintManager.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, matrix_byteArrayMarshaller, matrix_len1, diag_byteArrayMarshaller, diag_len1, ref m, ref n, a, ref lda, usefrm_byteArrayMarshaller, usefrm_len1, form_byteArrayMarshaller, form_len1, title_byteArrayMarshaller, title_len1, labrow_byteArrayMarshaller, labrow_len1, rlabs_byteArrayMarshaller, rlabs_element_len1, labcol_byteArrayMarshaller, labcol_len1, clabs_byteArrayMarshaller, clabs_element_len1, ref ncols, ref indent, ref nrec1, errbuf, errbuf_len, ref ifail);
 			if (ifail != 0) {
 				System.String strMessageAux;
 				strMessageAux = "";

@@ -175,7 +175,7 @@ namespace TalteRia
                 
           for(i = 0; i < ldx; i++){
           for(j = 0; j < m; j++){
-          x_local[j,i] = (double)x[i,j];
+          x_local[j,i] = x[i, j];
       }
       }
       }
@@ -317,7 +317,7 @@ namespace TalteRia
                 
           for(i = 0; i < ldssp; i++){
           for(j = 0; j < nvars; j++){
-          ssp[i,j] = (double)ssp_local[j,i];
+          ssp[i,j] = ssp_local[j, i];
       }
       }
       }
@@ -349,7 +349,7 @@ namespace TalteRia
                 
           for(i = 0; i < ldr; i++){
           for(j = 0; j < nvars; j++){
-          r[i,j] = (double)r_local[j,i];
+          r[i,j] = r_local[j, i];
       }
       }
       }
@@ -383,7 +383,7 @@ namespace TalteRia
           for(j = 0; j < nvars; j++){
           // cnt is copied back last; an exception raised while checking r leaves cnt without the
           // native counts.
-          cnt[i,j] = (double)cnt_local[j,i];
+          cnt[i,j] = cnt_local[j, i];
       }
       }
       }

@@ -134,7 +134,7 @@ namespace TalteRia
                 
           for(i = 0; i < ldx; i++){
           for(j = 0; j < m; j++){
-          x_local[j,i] = (double)x[i,j];
+          x_local[j,i] = x[i, j];
       }
       }
       }
@@ -245,7 +245,7 @@ namespace TalteRia
           for(j = 0; j < nvars; j++){
           // This undoes the transpose; only the leading nvars by nvars block of the caller's sspz
           // is overwritten.
-          sspz[i,j] = (double)sspz_local[j,i];
+          sspz[i,j] = sspz_local[j, i];
       }
       }
       }
@@ -277,7 +277,7 @@ namespace TalteRia
                 
           for(i = 0; i < ldrz; i++){
           for(j = 0; j < nvars; j++){
-          rz[i,j] = (double)rz_local[j,i];
+          rz[i,j] = rz_local[j, i];
       }
       }
       }

@@ -148,7 +148,7 @@ namespace TalteRia
                 
           for(i = 0; i < ldx; i++){
           for(j = 0; j < m; j++){
-          x_local[j,i] = (double)x[i,j];
+          x_local[j,i] = x[i, j];
       }
       }
       }
@@ -271,7 +271,7 @@ namespace TalteRia
           for(j = 0; j < nvars; j++){
           // This restores the caller's layout from the transposed scratch. With mistyp 1 the
           // documented contents of sspz differ, but the copy is the same either way.
-          sspz[i,j] = (double)sspz_local[j,i];
+          sspz[i,j] = sspz_local[j, i];
       }
       }
       }
@@ -305,7 +305,7 @@ namespace TalteRia
           for(j = 0; j < nvars; j++){
           // rz is written last; a dimension failure on rz leaves sspz already filled while rz
           // keeps its prior contents.
-          rz[i,j] = (double)rz_local[j,i];
+          rz[i,j] = rz_local[j, i];
       }
       }
       }

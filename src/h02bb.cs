@@ -285,8 +285,8 @@ namespace TalteRia
                 Int32 sorder = 1;
                 // The workspace lengths come from the arrays the caller supplied, so the caller
                 // decides how much workspace the native routine gets.
-                Int32 liwork = (Int32)iwork.GetLength(0);
-                Int32 lrwork = (Int32)rwork.GetLength(0);
+                Int32 liwork = iwork.GetLength(0);
+                Int32 lrwork = rwork.GetLength(0);
                 Int32 lda;
                 // The leading dimension is never below 1, even for m = 0. For example, m = 0 gives
                 // lda = 1 and m = 3 gives lda = 3.
@@ -375,7 +375,7 @@ namespace TalteRia
                     // message, tokens from 3 onward are the values put into the text, and the
                     // token count tells apart messages that share an identifier.
                     System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(cErrString, @"[a-zA-Z0-9---.\+]+");
-                    int lenString = (Int32)matches.Count;
+                    int lenString = matches.Count;
                     // The licence code is checked before any parsing, so its message does not
                     // depend on what is in the buffer.
                     if ((ifail ==  -399))
@@ -596,7 +596,7 @@ else if (((secondString == "99999")) && ((lenString == 4)) && ((ifail == 6)))
                 Int32 ifail = 1;
                 // The length passed is the number of characters, and the byte array is built with
                 // that same length.
-                Int32 str_len = (Int32)str.Length;
+                Int32 str_len = str.Length;
                 // Each call handles one option line. The native parser updates lwsav, iwsav and
                 // rwsav in place, so the order of Set calls decides which value wins.
                 E04NMFT(this.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, ZentaraUtils.GetByteArrayFromString(str,str.Length, new byte[str.Length]), str_len,

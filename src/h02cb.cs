@@ -447,7 +447,7 @@ namespace TalteRia
                 byte[] rname_byteArray = ZentaraUtils.GetByteArrayFromString(rname,6, byteArray0);
                 // The length of intvar is taken from the array itself, and the native side checks
                 // that it is at least 1.
-                Int32 lintvr = (Int32)intvar.GetLength(0);
+                Int32 lintvr = intvar.GetLength(0);
                 Int32 lda;
                 // Leading dimensions are at least 1. For example, nclin = 0 gives lda = 1 and n =
                 // 5 gives ldh = 5.
@@ -654,7 +654,7 @@ namespace TalteRia
                     // Tokens are runs of letters, digits, '-', '.' or '+'. Zero bytes in the
                     // unused part of the buffer act as separators.
                     System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(cErrString, @"[a-zA-Z0-9---.\+]+");
-                    int lenString = (Int32)matches.Count;
+                    int lenString = matches.Count;
                     // The licence code is handled before the buffer is parsed.
                     if ((ifail ==  -399))
                         str_error_string = String.Format("Licence Key not found :\n The installation creates a 'Request or install license key' menu item \n under ZENTARA|TalteRia for .NET in the program files menu.\n The TalteRia for .NET requires you to get the licence before you start using it.\n Select the 'Request or install license key' menu item and follow the instructions to request a licence key.\n");
@@ -1176,7 +1176,7 @@ else if (((lenString == 3)) && ((ifail ==  -999)))
                 byte[] routine_name_byteArray = ZentaraUtils.GetByteArrayFromString(routine_name,6, byteArray0);
                 Int32 routine_name_len = 6;
                 Int32 ifail = 1;
-                Int32 str_len = (Int32)str.Length;
+                Int32 str_len = str.Length;
                 // One option line per call. The native parser updates the saved arrays in place,
                 // so a later Set overrides an earlier one.
                 E04NHFT(this.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, ZentaraUtils.GetByteArrayFromString(str,str.Length, new byte[str.Length]), str_len,

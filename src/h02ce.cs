@@ -571,8 +571,8 @@ namespace TalteRia
                 Int32 error_string_length = 200;
                 // Workspace lengths come from the caller's arrays. When they are too small, the
                 // native routine reports the required minimums in miniz and minz.
-                Int32 leniz = (Int32)iz.GetLength(0);
-                Int32 lenz = (Int32)z.GetLength(0);
+                Int32 leniz = iz.GetLength(0);
+                Int32 lenz = z.GetLength(0);
                 int[] extra_ints = new int[1];
                 double[] extra_doubles = new double[1];
                 // An empty start becomes a single space. Otherwise only the first character is
@@ -629,7 +629,7 @@ namespace TalteRia
                     // Tokens are runs of letters, digits, '-', '.' or '+'. Zero bytes between or
                     // after them are separators.
                     System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(cErrString, @"[a-zA-Z0-9---.\+]+");
-                    int lenString = (Int32)matches.Count;
+                    int lenString = matches.Count;
                     // The licence code is checked before the buffer is parsed.
                     if ((ifail ==  -399))
                         str_error_string = String.Format("Licence Key not found :\n The installation creates a 'Request or install license key' menu item \n under ZENTARA|TalteRia for .NET in the program files menu.\n The TalteRia for .NET requires you to get the licence before you start using it.\n Select the 'Request or install license key' menu item and follow the instructions to request a licence key.\n");
@@ -1027,7 +1027,7 @@ else if (((lenString == 3)) && ((ifail ==  -999)))
                 byte[] routine_name_byteArray = ZentaraUtils.GetByteArrayFromString(routine_name,6, byteArray0);
                 Int32 routine_name_len = 6;
                 Int32 ifail = 1;
-                Int32 str_len = (Int32)str.Length;
+                Int32 str_len = str.Length;
                 // One option line per call, stored in the saved arrays in place. Later settings
                 // override earlier ones.
                 E04NMFT(this.Message, PrintManager.PRINT_RECH_DELEGATE_OBJECT, ZentaraUtils.GetByteArrayFromString(str,str.Length, new byte[str.Length]), str_len,
