@@ -66,8 +66,8 @@ namespace TalteRia
                 {
                     strg = strg + "parameter incy has invalid value . incy should be positive";
                 }
-                // y is written by the native routine, so y must
-                // already hold at least 1+incy*(n-1) elements.
+                // y is written by the native routine, so y must already hold at least
+                // 1+incy*(n-1) elements.
                 if (x.Length < (1 + incx * (n - 1)))
                 {
                     strg = strg + "parameter x has invalid dimension . x should be atleast  1+incx*(n-1) ";

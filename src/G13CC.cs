@@ -168,9 +168,10 @@ namespace TalteRia
         msg = new byte[200];
         l_msg = 200;
         
-        // The shorter length of xg and yg is passed to the native side as nxyg, so the output arrays
-        // are checked against their real size. The messages below require nxyg >= max(kc, l) when ic = 0 and
-        // nxyg >= l otherwise. If xg or yg is null this throws and ends in the -9000 branch.
+        // The shorter length of xg and yg is passed to the native side as nxyg, so the output
+        // arrays are checked against their real size. The messages below require
+        // nxyg >= max(kc, l) when ic = 0 and nxyg >= l otherwise. If xg or yg is null this throws
+        // and ends in the -9000 branch.
         nxyg = Math.Min(xg.GetLength(0), yg.GetLength(0));
         // Starting with ifail = 1 asks for a soft failure, so errors come back through ifail and
         // msg.
