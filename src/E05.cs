@@ -1695,7 +1695,7 @@ namespace TalteRia
              /// <param name="rvalue">
              /// Real value
              /// </param>
-             public void Get(string optstr, Double rvalue)
+             public void Get(string optstr, out Double rvalue)
              {
                  Int32 ivalue = 0;
                  rvalue = 0.0;
@@ -2518,7 +2518,7 @@ namespace TalteRia
              /// <param name="rvalue">
              /// Real value
              /// </param>
-             public void Get(string optstr, Double rvalue)
+             public void Get(string optstr, out Double rvalue)
              {
                  Int32 ivalue = 0;
                  rvalue = 0;

@@ -589,10 +589,10 @@ namespace TalteRia
             }
             
             /// <summary>
-            /// rvalue is a by-value parameter, so what the native call writes into it stays local
-            /// to this method.
+            /// Reads a real-valued option the same way; rvalue starts from 0.0 and takes what the
+            /// native call writes into it.
             /// </summary>
-            public void Get(string optstr, double rvalue)
+            public void Get(string optstr, out double rvalue)
             {
                 int ivalue = 0;
                 int _liopts = 740;
